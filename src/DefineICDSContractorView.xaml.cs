@@ -8,8 +8,6 @@ using Common;
 using DevExpress.Xpf.Editors;
 using DevExpress.Data;
 using DevExpress.Xpf.Mvvm;
-using DevExpress.Xpf.Editors.DataPager;
-using Loding;
 
 
 namespace MasterModule

@@ -3,7 +3,8 @@ using MasterModule.Views;
 using MasterModule.Views.SystemView;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Common;
 
 namespace MasterModule

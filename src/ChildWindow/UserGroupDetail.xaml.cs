@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using MasterModule.ViewModels;
-using MasterModule.Model;
 using Common;
 
 namespace MasterModule.ChildWindow

@@ -8,7 +8,7 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.Xpf.Grid;
 using GalaSoft.MvvmLight.Command;
 using Common.ServiceAgent.MasterWCFAgent;

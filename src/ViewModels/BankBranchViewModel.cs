@@ -58,7 +58,7 @@ namespace MasterModule.ViewModels
         int intBankBranchId = 0;
         private bool _confirmNavigation;
 
-        private MasterWCFAgent.IMasterWCFagent _Agent;
+        private Common.ServiceAgent.MasterWCFAgent.IMasterWCFagent _Agent;
 
         public BankBranchViewModel(IDataService dataService,
             IEventAggregator eventAggregator, IRegionManager regionManager)
@@ -67,7 +67,7 @@ namespace MasterModule.ViewModels
             {
                 this.navigationInteractionRequest = new InteractionRequest<Confirmation>();
                 // The first bank load starts here. The list fills when BankGetAllCompleted runs.
-                Agent = new MasterWCFAgent.MasterWCFagent();
+                Agent = new Common.ServiceAgent.MasterWCFAgent.MasterWCFagent();
                 Agent.BankGetAll(BankGetAllCompleted);
                 OnLoad();
             }
@@ -256,7 +256,7 @@ namespace MasterModule.ViewModels
             }
         }
 
-        public MasterWCFAgent.IMasterWCFagent Agent
+        public Common.ServiceAgent.MasterWCFAgent.IMasterWCFagent Agent
         {
             get { return _Agent; }
             set

@@ -13,9 +13,8 @@ using MasterModule.Services;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 
-using Common.EventAgrregatorClass;
 using DevExpress.Xpf.Grid;
 
 using System.Xml.Serialization;
@@ -31,8 +30,6 @@ using Common.ServiceAgent.MasterWCFAgent;
 using Common.SmartePDSService;
 
 using DevExpress.Data.Filtering;
-using DevExpress.Xpf.Core.FilteringUI;
-using DevExpress.Xpf.Core.Serialization;
 using Common;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;

@@ -18,8 +18,6 @@ using GalaSoft.MvvmLight.Command;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
-using Loding;
-using DevExpress.Xpf.Mvvm.UI;
 namespace MasterModule.ViewModels
 {
     /// <summary>
@@ -51,7 +49,7 @@ namespace MasterModule.ViewModels
             get { return _intRowHandle; }
             set { _intRowHandle = value; }
         }
-        MasterWCFAgent.MasterWCFagent Agent = new MasterWCFAgent.MasterWCFagent();
+        Common.ServiceAgent.MasterWCFAgent.MasterWCFagent Agent = new Common.ServiceAgent.MasterWCFAgent.MasterWCFagent();
         private int intCommodityId = 0;
         #endregion
 

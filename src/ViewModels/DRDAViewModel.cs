@@ -19,7 +19,6 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
-using Common.Print.PrintClass;
 using System.Windows.Controls;
 using MasterModule.Services;
 

@@ -9,7 +9,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
 using Common;
-using Common.Command;
 using Common.ServiceAgent.MasterWCFAgent;
 using Common.SmartePDSService;
 using System.Reflection;

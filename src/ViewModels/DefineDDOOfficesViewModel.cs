@@ -13,7 +13,6 @@ using Microsoft.Practices.Prism.Regions;
 using DevExpress.Xpf.Mvvm;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Input;
-using Loding;
 using System.Windows.Forms;
 using MasterModule.ChildWindow;
 using System.Windows;
@@ -22,7 +21,6 @@ using DevExpress.Xpf.Grid;
 using Common.ServiceAgent.MasterWCFAgent;
 using Common.ServiceAgent;
 using Common.ServiceAgent.CommonWCFAgent;
-using Common.AppLoading;
 
 namespace MasterModule.ViewModels
 {

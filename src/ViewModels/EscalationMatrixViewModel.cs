@@ -13,15 +13,12 @@ using Common.SmartePDSService;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using GalaSoft.MvvmLight.Command;
-using MasterModule.HRService;
-using MasterModule.Interface;
 using MasterModule.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
 using MasterModule.Views;
-using DevExpress.Xpf.Mvvm.Native;
 
 #endregion
 

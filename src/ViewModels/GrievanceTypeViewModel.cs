@@ -16,7 +16,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using MasterModule.Services;
 using Common;
 using Common.SmartePDSService;

@@ -13,7 +13,6 @@ using MasterModule.Services;
 using DevExpress.Xpf.Grid;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Common;
-using Common.CustomMessageBox;
 using Common.SmartePDSService;
 namespace MasterModule.ViewModels
 {

@@ -20,7 +20,6 @@ using GalaSoft.MvvmLight.Command;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Data;
 using System.Windows.Markup;
 using DevExpress.Xpf.Mvvm;
 

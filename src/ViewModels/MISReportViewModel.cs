@@ -11,7 +11,7 @@ using Common.ServiceAgent.MasterWCFAgent;
 using System.Diagnostics.Contracts;
 using System.Reflection;
 using Common;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Prism.Commands;
 using GalaSoft.MvvmLight.Command;
 using Common.SmartePDSService;
@@ -523,7 +523,7 @@ namespace MasterModule.ViewModels
                 int outNumber;
                 Int32.TryParse(id, out outNumber);
                 BusinessProcessId = outNumber;   
-                CurrentItem = commonStatic.dbmlBusinessProcessList.Where(item => item.BusinessProcessId == Convert.ToInt32(id)).FirstOrDefault<dbmlBusinessProcessView>();
+                CurrentItem = commonStatic.dbmlBusinessProcessList.Where(item => item.BusinessProcessId == Convert.ToInt32(id)).FirstOrDefault();
                 // When both titles are present they are joined as "Hindi / English". Otherwise the
                 // one that is present is used, and if neither is, BusinessProcessName is used.
                 if (!String.IsNullOrEmpty(CurrentItem.ViewTitleHindi) && !String.IsNullOrEmpty(CurrentItem.ViewTitle))

@@ -10,7 +10,6 @@ namespace MasterModule.ViewModels
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Regions;
     using Microsoft.Practices.Prism.Events;
-    using Microsoft.Practices.Prism.Logging;
     using Microsoft.Practices.Prism.Interactivity;
     using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
     using Microsoft.Practices.Prism.Modularity;

@@ -14,7 +14,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using Common.SmartePDSService;
 using MasterModule.Services;
-using Loding;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using Microsoft.Practices.Prism.Events;

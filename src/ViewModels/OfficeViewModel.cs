@@ -6,7 +6,7 @@ using System.Reflection;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Prism.Events;
 using MasterModule.Services;
 using Microsoft.Practices.Prism.Commands;

@@ -18,8 +18,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using DevExpress.Xpf.Printing;
-using DevExpress.XtraPrinting;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Interactivity;
 
@@ -29,9 +27,6 @@ using Common.ServiceAgent.MasterWCFAgent;
 using MasterModule.Services;
 using System.Reflection;
 using Common.SmartePDSService;
-using Common.ServiceAgent.ProposalBasicDetailsWCFAgent;
-using Common.ServiceAgent.RationCardWCFAgent;
-using Corporation;
 #endregion
 
 namespace MasterModule.ViewModels

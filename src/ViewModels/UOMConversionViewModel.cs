@@ -10,7 +10,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Core;
 using Common.SmartePDSService;

@@ -7,7 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Navigation;
 using System.Windows.Threading;
-using Common.RightsManagementService;
 using DevExpress.Xpf.Core;
 using Common;
 using MasterModule.Services;

@@ -3,7 +3,7 @@ using System.Linq;
 using MasterModule.ViewModels;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using Common.MimelixPDSService;
+using Common.SmartePDSService;
 using DevExpress.Xpf.Grid;
 
 namespace MasterModule.Views

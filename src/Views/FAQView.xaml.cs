@@ -7,8 +7,6 @@ using Common;
 using DevExpress.Xpf.Editors;
 using DevExpress.Data;
 using DevExpress.Xpf.Mvvm;
-using DevExpress.Xpf.Editors.DataPager;
-using Loding;
 using DevExpress.Xpf.Grid;
 namespace MasterModule.Views
 {

@@ -7,6 +7,7 @@ using System.Windows.Media.Animation;
 using GalaSoft.MvvmLight.Messaging;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.LookUp;
 using MasterModule.ViewModels;
 using Common.SmartePDSService;
 using System.Reflection;

@@ -7,9 +7,7 @@ using MasterModule.ViewModels;
 using Common;
 using GalaSoft.MvvmLight.Messaging;
 using DevExpress.Xpf.Mvvm;
-using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Helpers;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
 

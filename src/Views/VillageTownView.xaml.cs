@@ -7,6 +7,7 @@ using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Threading;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.LookUp;
 using MasterModule.ViewModels;
 using Common.SmartePDSService;
 using DevExpress.Xpf.Editors;

@@ -9,7 +9,6 @@ using DevExpress.Xpf.Mvvm;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using MasterModule.Services;
-using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.Regions;

@@ -12,7 +12,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using System.Reflection;
-using Common.ProxyMaster;
 using System.Xml.Serialization;
 using Common.SmartePDSService;
 using Microsoft.Practices.Prism.Regions;

@@ -15,7 +15,6 @@ using System.Windows.Navigation;
 using System.Data.SqlClient;
 
 using System.Reflection;
-using Common.ProxyMaster;
 using System.Xml.Serialization;
 using Common.SmartePDSService;
 using Microsoft.Practices.Prism.Regions;

@@ -15,7 +15,6 @@ using Common.SmartePDSService;
 using Common;
 using GalaSoft.MvvmLight.Command;
 using Common.ServiceAgent.MasterWCFAgent;
-using MasterModule.ViewModel.SystemViewModel;
 using MasterModule.ChildWindow;
 using DevExpress.Xpf.Grid;
 using System.Xml.Linq;

@@ -16,12 +16,9 @@ using GalaSoft.MvvmLight.Command;
 
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Editors.Filtering;
-using DevExpress.Xpf.Editors.Validation;
 
 
 using MasterModule.Services;
-using MasterModule.Model;
 
 using Common;
 using Common.SmartePDSService;

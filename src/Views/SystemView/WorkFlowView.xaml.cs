@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Data.ServerMode;
 using MasterModule.ViewModels.SystemViewModels;
 namespace MasterModule.Views.SystemView
 {

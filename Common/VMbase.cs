@@ -1,0 +1,24 @@
+using Common.SmartePDSService;
+using Microsoft.Practices.Prism.ViewModel;
+
+namespace Common
+{
+    /// <summary>
+    /// Base of every view model: property-change raising by name or by expression, and the business
+    /// process the screen was opened for.
+    /// </summary>
+    public class VMbase : NotificationObject
+    {
+        private dbmlBusinessProcess _CurrentItem;
+
+        public dbmlBusinessProcess CurrentItem
+        {
+            get { return _CurrentItem; }
+            set
+            {
+                _CurrentItem = value;
+                RaisePropertyChanged("CurrentItem");
+            }
+        }
+    }
+}

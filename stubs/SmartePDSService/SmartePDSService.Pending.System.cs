@@ -1,0 +1,211 @@
+// Replacement for the back-end WCF service: the System operations not answered yet. Each area's operations
+// move out of this file as they are implemented; it goes once all of them are.
+using System;
+using System.Collections.ObjectModel;
+using Common.SmartePDSService;
+
+namespace SmartePDSService
+{
+    public partial class SmartePDSService
+    {
+        public returndbmlStatus BPAddTypePropertyLinkDelete(int businessProcessId, int addTypePropertyId)
+        {
+            throw new NotSupportedException("BPAddTypePropertyLinkDelete is not served yet.");
+        }
+
+        public returndbmlBPAddTypePropertyLinkView BPAddTypePropertyLinkInsert(dbmlBPAddTypePropertyLinkView objdbmlBPAddTypePropertyLinkView)
+        {
+            throw new NotSupportedException("BPAddTypePropertyLinkInsert is not served yet.");
+        }
+
+        public returndbmlBPAddTypePropertyLinkView BPAddTypePropertyLinkViewGetByBPId(int bpId)
+        {
+            throw new NotSupportedException("BPAddTypePropertyLinkViewGetByBPId is not served yet.");
+        }
+
+        public returndbmlStatus BPElementDelete(int bpElementId)
+        {
+            throw new NotSupportedException("BPElementDelete is not served yet.");
+        }
+
+        public returndbmlStatus BPElementEdit(dbmlBPElement objdbmlBPElement)
+        {
+            throw new NotSupportedException("BPElementEdit is not served yet.");
+        }
+
+        public returndbmlStatus BPElementInsert(dbmlBPElement objdbmlBPElement)
+        {
+            throw new NotSupportedException("BPElementInsert is not served yet.");
+        }
+
+        public returndbmlStatus BPModiTypeLinkDelete(int businessProcessId, int modificationTypeId)
+        {
+            throw new NotSupportedException("BPModiTypeLinkDelete is not served yet.");
+        }
+
+        public returndbmlBPModiTypeLinkView BPModiTypeLinkInsert(dbmlBPModiTypeLinkView objdbmlBPModiTypeLinkView)
+        {
+            throw new NotSupportedException("BPModiTypeLinkInsert is not served yet.");
+        }
+
+        public returndbmlBPModiTypeLinkView BPModiTypeLinkViewGetByBPId(int bpId)
+        {
+            throw new NotSupportedException("BPModiTypeLinkViewGetByBPId is not served yet.");
+        }
+
+        public returndbmlBusinessProcess BusinessProcessDelete(int businessProcessId)
+        {
+            throw new NotSupportedException("BusinessProcessDelete is not served yet.");
+        }
+
+        public returndbmlBusinessProcess BusinessProcessEdit(dbmlBusinessProcess objdbmlBusinessProcess)
+        {
+            throw new NotSupportedException("BusinessProcessEdit is not served yet.");
+        }
+
+        public returndbmlBusinessProcess BusinessProcessGetAllForLookUp()
+        {
+            throw new NotSupportedException("BusinessProcessGetAllForLookUp is not served yet.");
+        }
+
+        public returndbmlBusinessProcess BusinessProcessInsert(dbmlBusinessProcess objdbmlBusinessProcess)
+        {
+            throw new NotSupportedException("BusinessProcessInsert is not served yet.");
+        }
+
+        public returndbmlStatus DocumentDocumentTypeLinkingDelete(int documentTypeId, int documentId)
+        {
+            throw new NotSupportedException("DocumentDocumentTypeLinkingDelete is not served yet.");
+        }
+
+        public returndbmlStatus DocumentDocumentTypeLinkingInsert(int documentTypeId, int documentId)
+        {
+            throw new NotSupportedException("DocumentDocumentTypeLinkingInsert is not served yet.");
+        }
+
+        public returndbmlStatus DocumentMasterDelete(int documentId)
+        {
+            throw new NotSupportedException("DocumentMasterDelete is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentMasterEdit(dbmlDocumentMaster objdbmlDocumentMaster)
+        {
+            throw new NotSupportedException("DocumentMasterEdit is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentMasterInsert(dbmlDocumentMaster objdbmlDocumentMaster)
+        {
+            throw new NotSupportedException("DocumentMasterInsert is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentMastersGetAll()
+        {
+            throw new NotSupportedException("DocumentMastersGetAll is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentMastersGetByDocumentTypeId(int documentTypeId)
+        {
+            throw new NotSupportedException("DocumentMastersGetByDocumentTypeId is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentTypeDelete(int documentTypeId)
+        {
+            throw new NotSupportedException("DocumentTypeDelete is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentTypeEdit(dbmlDocumentType objdbmlDocumentType)
+        {
+            throw new NotSupportedException("DocumentTypeEdit is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentTypeGetAll()
+        {
+            throw new NotSupportedException("DocumentTypeGetAll is not served yet.");
+        }
+
+        public returndbmlDocumentType DocumentTypeInsert(dbmlDocumentType objdbmlDocumentType)
+        {
+            throw new NotSupportedException("DocumentTypeInsert is not served yet.");
+        }
+
+        public returndbmlStatus DocumentTypeLinkDelete(int documentTypeLinkId, int businessProcessId)
+        {
+            throw new NotSupportedException("DocumentTypeLinkDelete is not served yet.");
+        }
+
+        public returndbmlDocTypeDocTypeLinkView DocumentTypeLinkGetByBusinessProcessId(int businessProcessId)
+        {
+            throw new NotSupportedException("DocumentTypeLinkGetByBusinessProcessId is not served yet.");
+        }
+
+        public returndbmlStatus DocumentTypeLinkInsert(dbmlDocumentTypeLink objdbmlDocumentTypeLink)
+        {
+            throw new NotSupportedException("DocumentTypeLinkInsert is not served yet.");
+        }
+
+        public returndbmlStatus MastersCollectionDelete(int mastersCollectionId, int businessProcessId)
+        {
+            throw new NotSupportedException("MastersCollectionDelete is not served yet.");
+        }
+
+        public returndbmlStatus MastersCollectionEdit(dbmlMastersCollection objdbmlMastersCollection)
+        {
+            throw new NotSupportedException("MastersCollectionEdit is not served yet.");
+        }
+
+        public returndbmlStatus MastersCollectionInsert(dbmlMastersCollection objdbmlMastersCollection)
+        {
+            throw new NotSupportedException("MastersCollectionInsert is not served yet.");
+        }
+
+        public returndbmlModificationType ModificationTypeDelete(int modificationTypeId)
+        {
+            throw new NotSupportedException("ModificationTypeDelete is not served yet.");
+        }
+
+        public returndbmlModificationType ModificationTypeEdit(dbmlModificationType objdbmlModificationType)
+        {
+            throw new NotSupportedException("ModificationTypeEdit is not served yet.");
+        }
+
+        public returndbmlModificationType ModificationTypeGetAll()
+        {
+            throw new NotSupportedException("ModificationTypeGetAll is not served yet.");
+        }
+
+        public returndbmlModificationType ModificationTypeInsert(dbmlModificationType objdbmlModificationType)
+        {
+            throw new NotSupportedException("ModificationTypeInsert is not served yet.");
+        }
+
+        public returndbmlProperties PropertiesDelete(int propertyId)
+        {
+            throw new NotSupportedException("PropertiesDelete is not served yet.");
+        }
+
+        public returndbmlProperties PropertiesEdit(dbmlProperties objdbmlProperties)
+        {
+            throw new NotSupportedException("PropertiesEdit is not served yet.");
+        }
+
+        public returndbmlProperties PropertiesGetAll()
+        {
+            throw new NotSupportedException("PropertiesGetAll is not served yet.");
+        }
+
+        public returndbmlProperties PropertiesInsert(dbmlProperties objdbmlProperties)
+        {
+            throw new NotSupportedException("PropertiesInsert is not served yet.");
+        }
+
+        public returndbmlProperties RightsPropertiesDelete(int businessProcessId, int workFlowId, int propertyId)
+        {
+            throw new NotSupportedException("RightsPropertiesDelete is not served yet.");
+        }
+
+        public returndbmlProperties RightsPropertiesInsert(int rightsPropertiesId, int businessProcessId, int workFlowId, int propertyId)
+        {
+            throw new NotSupportedException("RightsPropertiesInsert is not served yet.");
+        }
+    }
+}
