@@ -11,34 +11,26 @@ namespace Common.ServiceAgent
     /// </summary>
     public static class ServiceCall
     {
-        private static ChannelFactory<ISmartePDSService> factory;
-
-        private static ChannelFactory<ISmartePDSService> Factory
-        {
-            get
-            {
-                if (factory == null)
-                {
-                    factory = new ChannelFactory<ISmartePDSService>("SmartePDSService");
-                }
-                return factory;
-            }
-        }
-
-        /// <summary>Calls the operation and waits for its result.</summary>
+        /// <summary>
+        /// Calls the operation and waits for its result. Each call has a factory of its own, so a call that
+        /// fails leaves nothing faulted behind for the next one.
+        /// </summary>
         public static TResult Sync<TResult>(Func<ISmartePDSService, TResult> operation)
         {
-            ISmartePDSService channel = Factory.CreateChannel();
+            ChannelFactory<ISmartePDSService> factory = new ChannelFactory<ISmartePDSService>("SmartePDSService");
+            ISmartePDSService channel = factory.CreateChannel();
             IClientChannel clientChannel = (IClientChannel)channel;
             try
             {
                 TResult result = operation(channel);
                 clientChannel.Close();
+                factory.Close();
                 return result;
             }
             catch
             {
                 clientChannel.Abort();
+                factory.Abort();
                 throw;
             }
         }

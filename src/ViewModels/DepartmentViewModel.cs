@@ -33,6 +33,7 @@ namespace MasterModule.ViewModels
         private string _PropLoadingText = "0 of 1...";
         private int _intCountLookupData = 0;
         private bool _isBusy = false;
+        private bool _CanColumnEdit = false;
 
         private readonly InteractionRequest<Confirmation> navigationInteractionRequest;
 
@@ -94,6 +95,7 @@ namespace MasterModule.ViewModels
                 cmdFocusedRowChanged = new RelayCommand<FocusedRowChangedEventArgs>(oncmdFocusedRowChanged);
                 cmdMouseRightButtonUp = new DelegateCommand<object>(oncmdMouseRightButtonUp);
                 cmdPreviewKeyDown = new RelayCommand<KeyEventArgs>(oncmdPreviewKeyDown);
+                cmdKeyDown = new RelayCommand<KeyEventArgs>(OncmdKeyDown);
             }
             catch (Exception EX)
             {
@@ -270,6 +272,16 @@ namespace MasterModule.ViewModels
             }
         }
 
+        public bool CanColumnEdit
+        {
+            get { return _CanColumnEdit; }
+            set
+            {
+                _CanColumnEdit = value;
+                RaisePropertyChanged("CanColumnEdit");
+            }
+        }
+
         public int intRowHandle
         {
             get
@@ -317,6 +329,12 @@ namespace MasterModule.ViewModels
             private set;
         }
         public RelayCommand<KeyEventArgs> cmdPreviewKeyDown
+        {
+            get;
+            private set;
+        }
+
+        public RelayCommand<KeyEventArgs> cmdKeyDown
         {
             get;
             private set;
@@ -428,7 +446,7 @@ namespace MasterModule.ViewModels
                     if (strDepartmentName == null || strDepartmentName == string.Empty)
                     {
                         commonStatic.MessageBoxInformation("Please enter \"English Name\".");
-                        SetFocusedGridColumn("DesignationName");
+                        SetFocusedGridColumn("DepartmentName");
                         
                         obj.IsValid = false;
                         return;
@@ -437,7 +455,7 @@ namespace MasterModule.ViewModels
                     if (strDepartmentCode == null || strDepartmentCode == string.Empty)
                     {
                         commonStatic.MessageBoxInformation("Please enter \"Code\".");
-                        SetFocusedGridColumn("DesignationCode");
+                        SetFocusedGridColumn("DepartmentCode");
                         
                         obj.IsValid = false;
                         return;
@@ -727,6 +745,34 @@ namespace MasterModule.ViewModels
                             }
                         }
                     }
+                }
+            }
+            catch (Exception EX)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name
+                                        , MethodBase.GetCurrentMethod().ReflectedType.Name.ToString()
+                                        , MethodBase.GetCurrentMethod().Name
+                                        , EX.Message.ToString()
+                                        );
+            }
+        }
+
+        /// <summary>
+        /// Escape leaves add or edit mode; F5 reloads the list from the service.
+        /// </summary>
+        private void OncmdKeyDown(KeyEventArgs e)
+        {
+            try
+            {
+                if (e.Key == Key.Escape)
+                {
+                    CanColumnEdit = false;
+                    blnAdd = false;
+                    blnEdit = false;
+                }
+                if (e.Key == Key.F5)
+                {
+                    Agent.DepartmentGetAll(DepartmentGetAllCompleted);
                 }
             }
             catch (Exception EX)
