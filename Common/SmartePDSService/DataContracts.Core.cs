@@ -7,6 +7,10 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlAddress : DataContractBase
     {
+        private string _Address;
+        [DataMember]
+        public string Address { get { return _Address; } set { SetProperty(ref _Address, value, "Address"); } }
+
         private int _AddressId;
         [DataMember]
         public int AddressId { get { return _AddressId; } set { SetProperty(ref _AddressId, value, "AddressId"); } }
@@ -19,9 +23,21 @@ namespace Common.SmartePDSService
         [DataMember]
         public int BPId { get { return _BPId; } set { SetProperty(ref _BPId, value, "BPId"); } }
 
+        private int _DistrictId;
+        [DataMember]
+        public int DistrictId { get { return _DistrictId; } set { SetProperty(ref _DistrictId, value, "DistrictId"); } }
+
         private int _DocId;
         [DataMember]
         public int DocId { get { return _DocId; } set { SetProperty(ref _DocId, value, "DocId"); } }
+
+        private string _Locality;
+        [DataMember]
+        public string Locality { get { return _Locality; } set { SetProperty(ref _Locality, value, "Locality"); } }
+
+        private string _LocalityHindi;
+        [DataMember]
+        public string LocalityHindi { get { return _LocalityHindi; } set { SetProperty(ref _LocalityHindi, value, "LocalityHindi"); } }
 
         private string _State;
         [DataMember]
@@ -34,6 +50,14 @@ namespace Common.SmartePDSService
         private int _StateId;
         [DataMember]
         public int StateId { get { return _StateId; } set { SetProperty(ref _StateId, value, "StateId"); } }
+
+        private int _TehsilId;
+        [DataMember]
+        public int TehsilId { get { return _TehsilId; } set { SetProperty(ref _TehsilId, value, "TehsilId"); } }
+
+        private int _VillageTownId;
+        [DataMember]
+        public int VillageTownId { get { return _VillageTownId; } set { SetProperty(ref _VillageTownId, value, "VillageTownId"); } }
     }
 
     [DataContract]

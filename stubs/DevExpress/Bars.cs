@@ -17,7 +17,7 @@ namespace DevExpress.Xpf.Bars
         Floating
     }
 
-    public class BarManager : ContentControl
+    public partial class BarManager : ContentControl
     {
         private readonly Collection<BarItem> items = new Collection<BarItem>();
         private readonly Collection<Bar> bars = new Collection<Bar>();
@@ -35,7 +35,7 @@ namespace DevExpress.Xpf.Bars
         public bool CreateStandardLayout { get; set; }
     }
 
-    public class Bar : DependencyObject
+    public partial class Bar : DependencyObject
     {
         private readonly Collection<BarItemLinkBase> itemLinks = new Collection<BarItemLinkBase>();
 
@@ -51,21 +51,21 @@ namespace DevExpress.Xpf.Bars
         }
     }
 
-    public class BarDockInfo : DependencyObject
+    public partial class BarDockInfo : DependencyObject
     {
         public BarContainerType ContainerType { get; set; }
     }
 
-    public abstract class BarItemLinkBase : DependencyObject
+    public abstract partial class BarItemLinkBase : DependencyObject
     {
     }
 
-    public class BarButtonItemLink : BarItemLinkBase
+    public partial class BarButtonItemLink : BarItemLinkBase
     {
         public string BarItemName { get; set; }
     }
 
-    public abstract class BarItem : FrameworkContentElement
+    public abstract partial class BarItem : FrameworkContentElement
     {
         public static readonly DependencyProperty ContentProperty =
             DependencyProperty.Register("Content", typeof(object), typeof(BarItem), new PropertyMetadata(null));
@@ -104,11 +104,11 @@ namespace DevExpress.Xpf.Bars
         }
     }
 
-    public class BarButtonItem : BarItem
+    public partial class BarButtonItem : BarItem
     {
     }
 
-    public class ToolBarControl : ItemsControl
+    public partial class ToolBarControl : ItemsControl
     {
     }
 }

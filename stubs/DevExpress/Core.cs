@@ -6,19 +6,19 @@ using System.Windows.Media;
 
 namespace DevExpress.Xpf.Core
 {
-    public class DXWindow : Window
+    public partial class DXWindow : Window
     {
     }
 
-    public class DXTabControl : TabControl
+    public partial class DXTabControl : TabControl
     {
     }
 
-    public class DXTabItem : TabItem
+    public partial class DXTabItem : TabItem
     {
     }
 
-    public static class DXMessageBox
+    public static partial class DXMessageBox
     {
         public static MessageBoxResult Show(string messageBoxText)
         {
@@ -39,7 +39,7 @@ namespace DevExpress.Xpf.Core
 
 namespace DevExpress.Xpf.Core.Native
 {
-    public static class LayoutHelper
+    public static partial class LayoutHelper
     {
         /// <summary>True when element is root or lies below it in the visual or logical tree.</summary>
         public static bool IsChildElementEx(DependencyObject root, DependencyObject element)
@@ -78,7 +78,7 @@ namespace DevExpress.Xpf.Core.Native
 
 namespace DevExpress.Xpf.Core.ServerMode
 {
-    public class WcfInstantFeedbackDataSource : FrameworkElement
+    public partial class WcfInstantFeedbackDataSource : FrameworkElement
     {
     }
 }

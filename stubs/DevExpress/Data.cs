@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.Data.Filtering (DevExpress 13.1): a filter criterion kept as the text it was parsed from.
 namespace DevExpress.Data.Filtering
 {
-    public class CriteriaOperator
+    public partial class CriteriaOperator
     {
         private readonly string text;
 
@@ -25,7 +25,7 @@ namespace DevExpress.Data.Filtering
 namespace DevExpress.Data.Async.Helpers
 {
     /// <summary>Wraps a row that an instant-feedback source loaded on another thread.</summary>
-    public class ReadonlyThreadSafeProxyForObjectFromAnotherThread
+    public partial class ReadonlyThreadSafeProxyForObjectFromAnotherThread
     {
         public ReadonlyThreadSafeProxyForObjectFromAnotherThread(object originalRow)
         {

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Editors
 {
-    public class BaseEdit : Control
+    public partial class BaseEdit : Control
     {
         public static readonly DependencyProperty EditValueProperty =
             DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit),
@@ -40,7 +40,7 @@ namespace DevExpress.Xpf.Editors
         public event EventHandler<ValidationEventArgs> Validate;
     }
 
-    public class TextEdit : BaseEdit
+    public partial class TextEdit : BaseEdit
     {
         public static readonly DependencyProperty TextProperty =
             DependencyProperty.Register("Text", typeof(string), typeof(TextEdit),
@@ -53,11 +53,11 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
     }
 
-    public class PopupBaseEdit : ButtonEdit
+    public partial class PopupBaseEdit : ButtonEdit
     {
         public void ShowPopup()
         {
@@ -70,7 +70,7 @@ namespace DevExpress.Xpf.Editors
         public event RoutedEventHandler PopupOpened;
     }
 
-    public class DateEdit : PopupBaseEdit
+    public partial class DateEdit : PopupBaseEdit
     {
         public static readonly DependencyProperty DateTimeProperty =
             DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit),
@@ -83,15 +83,15 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class PasswordBoxEdit : TextEdit
+    public partial class PasswordBoxEdit : TextEdit
     {
     }
 
-    public class MemoEdit : PopupBaseEdit
+    public partial class MemoEdit : PopupBaseEdit
     {
     }
 
-    public class CheckEdit : BaseEdit
+    public partial class CheckEdit : BaseEdit
     {
         public static readonly DependencyProperty IsCheckedProperty =
             DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit),
@@ -104,7 +104,7 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class ListBoxEdit : BaseEdit
+    public partial class ListBoxEdit : BaseEdit
     {
         public static readonly DependencyProperty ItemsSourceProperty =
             DependencyProperty.Register("ItemsSource", typeof(object), typeof(ListBoxEdit), new PropertyMetadata(null));
@@ -116,7 +116,7 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    public class EditValueChangedEventArgs : RoutedEventArgs
+    public partial class EditValueChangedEventArgs : RoutedEventArgs
     {
         public EditValueChangedEventArgs(object oldValue, object newValue)
         {
@@ -128,7 +128,7 @@ namespace DevExpress.Xpf.Editors
         public object NewValue { get; private set; }
     }
 
-    public class ValidationEventArgs : RoutedEventArgs
+    public partial class ValidationEventArgs : RoutedEventArgs
     {
         public ValidationEventArgs(object value)
         {
@@ -157,11 +157,11 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
 namespace DevExpress.Xpf.Editors.Settings
 {
-    public class BaseEditSettings : DependencyObject
+    public partial class BaseEditSettings : DependencyObject
     {
     }
 
-    public class LookUpEditSettingsBase : BaseEditSettings
+    public partial class LookUpEditSettingsBase : BaseEditSettings
     {
         public static readonly DependencyProperty ItemsSourceProperty =
             DependencyProperty.Register("ItemsSource", typeof(object), typeof(LookUpEditSettingsBase), new PropertyMetadata(null));
@@ -196,7 +196,7 @@ namespace DevExpress.Xpf.Grid.LookUp
 {
     using DevExpress.Xpf.Editors;
 
-    public class LookUpEdit : PopupBaseEdit
+    public partial class LookUpEdit : PopupBaseEdit
     {
         public static readonly DependencyProperty ItemsSourceProperty =
             DependencyProperty.Register("ItemsSource", typeof(object), typeof(LookUpEdit), new PropertyMetadata(null));
@@ -260,7 +260,7 @@ namespace DevExpress.Xpf.Grid.LookUp
         }
     }
 
-    public class LookUpEditSettings : DevExpress.Xpf.Editors.Settings.LookUpEditSettingsBase
+    public partial class LookUpEditSettings : DevExpress.Xpf.Editors.Settings.LookUpEditSettingsBase
     {
         public static readonly DependencyProperty AutoPopulateColumnsProperty =
             DependencyProperty.Register("AutoPopulateColumns", typeof(bool), typeof(LookUpEditSettings), new PropertyMetadata(true));

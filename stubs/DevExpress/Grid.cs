@@ -18,7 +18,7 @@ namespace DevExpress.Xpf.Grid
         Ignore
     }
 
-    public abstract class ColumnBase : FrameworkContentElement
+    public abstract partial class ColumnBase : FrameworkContentElement
     {
         public static readonly DependencyProperty FieldNameProperty =
             DependencyProperty.Register("FieldName", typeof(string), typeof(ColumnBase), new PropertyMetadata(null));
@@ -68,16 +68,16 @@ namespace DevExpress.Xpf.Grid
         public event EventHandler<GridCellValidationEventArgs> Validate;
     }
 
-    public class GridColumn : ColumnBase
+    public partial class GridColumn : ColumnBase
     {
     }
 
-    public class TreeListColumn : ColumnBase
+    public partial class TreeListColumn : ColumnBase
     {
     }
 
     /// <summary>Columns of a grid, found by position or by field name.</summary>
-    public class ColumnCollection<T> : ObservableCollection<T> where T : ColumnBase
+    public partial class ColumnCollection<T> : ObservableCollection<T> where T : ColumnBase
     {
         public T this[string fieldName]
         {
@@ -85,16 +85,16 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public class GridColumnCollection : ColumnCollection<GridColumn>
+    public partial class GridColumnCollection : ColumnCollection<GridColumn>
     {
     }
 
-    public class TreeListColumnCollection : ColumnCollection<TreeListColumn>
+    public partial class TreeListColumnCollection : ColumnCollection<TreeListColumn>
     {
     }
 
     /// <summary>Shared part of the grid and the tree list: the bound rows and the current column.</summary>
-    public abstract class DataControlBase : Control
+    public abstract partial class DataControlBase : Control
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
@@ -172,7 +172,7 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public class GridControl : DataControlBase
+    public partial class GridControl : DataControlBase
     {
         public static readonly DependencyProperty ViewProperty =
             DependencyProperty.Register("View", typeof(DataViewBase), typeof(GridControl), new PropertyMetadata(null, OnViewChanged));
@@ -210,7 +210,7 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public class TreeListControl : DataControlBase
+    public partial class TreeListControl : DataControlBase
     {
         public static readonly DependencyProperty ViewProperty =
             DependencyProperty.Register("View", typeof(TreeListView), typeof(TreeListControl), new PropertyMetadata(null, OnViewChanged));
@@ -248,7 +248,7 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public abstract class DataViewBase : Control
+    public abstract partial class DataViewBase : Control
     {
         public static readonly DependencyProperty FocusedRowHandleProperty =
             DependencyProperty.Register("FocusedRowHandle", typeof(int), typeof(DataViewBase), new PropertyMetadata(GridControl.InvalidRowHandle));
@@ -330,7 +330,7 @@ namespace DevExpress.Xpf.Grid
         None
     }
 
-    public abstract class GridViewBase : DataViewBase
+    public abstract partial class GridViewBase : DataViewBase
     {
         public event EventHandler<GridRowValidationEventArgs> ValidateRow;
 
@@ -339,7 +339,7 @@ namespace DevExpress.Xpf.Grid
         public event EventHandler<InitNewRowEventArgs> InitNewRow;
     }
 
-    public class TableView : GridViewBase
+    public partial class TableView : GridViewBase
     {
         public void BestFitColumns()
         {
@@ -347,7 +347,7 @@ namespace DevExpress.Xpf.Grid
     }
 
     /// <summary>The row behind a focused grid or tree-list row.</summary>
-    public class RowData
+    public partial class RowData
     {
         public RowData(object row)
         {
@@ -358,7 +358,7 @@ namespace DevExpress.Xpf.Grid
     }
 
     /// <summary>A tree-list row; it has children when another row names its key as their parent.</summary>
-    public class TreeListNode
+    public partial class TreeListNode
     {
         public TreeListNode(object content, bool hasChildren)
         {
@@ -371,11 +371,11 @@ namespace DevExpress.Xpf.Grid
     }
 
     /// <summary>The search box a grid shows above its rows.</summary>
-    public class GridSearchControl : Control
+    public partial class GridSearchControl : Control
     {
     }
 
-    public class TreeListView : DataViewBase
+    public partial class TreeListView : DataViewBase
     {
         public static readonly DependencyProperty KeyFieldNameProperty =
             DependencyProperty.Register("KeyFieldName", typeof(string), typeof(TreeListView), new PropertyMetadata(null));
@@ -425,7 +425,7 @@ namespace DevExpress.Xpf.Grid
         }
     }
 
-    public class FocusedRowChangedEventArgs : RoutedEventArgs
+    public partial class FocusedRowChangedEventArgs : RoutedEventArgs
     {
         public FocusedRowChangedEventArgs(object oldRow, object newRow)
         {
@@ -437,7 +437,7 @@ namespace DevExpress.Xpf.Grid
         public object NewRow { get; private set; }
     }
 
-    public class RowEventArgs : RoutedEventArgs
+    public partial class RowEventArgs : RoutedEventArgs
     {
         public RowEventArgs(int rowHandle, object row)
         {
@@ -449,7 +449,7 @@ namespace DevExpress.Xpf.Grid
         public object Row { get; private set; }
     }
 
-    public class GridRowValidationEventArgs : RowEventArgs
+    public partial class GridRowValidationEventArgs : RowEventArgs
     {
         public GridRowValidationEventArgs(int rowHandle, object row)
             : base(rowHandle, row)
@@ -461,7 +461,7 @@ namespace DevExpress.Xpf.Grid
         public object ErrorContent { get; set; }
     }
 
-    public class GridCellValidationEventArgs : GridRowValidationEventArgs
+    public partial class GridCellValidationEventArgs : GridRowValidationEventArgs
     {
         public GridCellValidationEventArgs(int rowHandle, object row, ColumnBase column, object value)
             : base(rowHandle, row)
@@ -474,7 +474,7 @@ namespace DevExpress.Xpf.Grid
         public object Value { get; private set; }
     }
 
-    public class InvalidRowExceptionEventArgs : RowEventArgs
+    public partial class InvalidRowExceptionEventArgs : RowEventArgs
     {
         public InvalidRowExceptionEventArgs(int rowHandle, object row, Exception exception)
             : base(rowHandle, row)
@@ -488,7 +488,7 @@ namespace DevExpress.Xpf.Grid
         public string ErrorText { get; set; }
     }
 
-    public class InitNewRowEventArgs : RoutedEventArgs
+    public partial class InitNewRowEventArgs : RoutedEventArgs
     {
         public InitNewRowEventArgs(int rowHandle)
         {
@@ -498,7 +498,7 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; private set; }
     }
 
-    public class EditorEventArgs : RowEventArgs
+    public partial class EditorEventArgs : RowEventArgs
     {
         public EditorEventArgs(int rowHandle, object row, ColumnBase column, DevExpress.Xpf.Editors.BaseEdit editor, object value)
             : base(rowHandle, row)

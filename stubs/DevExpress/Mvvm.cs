@@ -7,7 +7,7 @@ using System.Windows.Input;
 
 namespace DevExpress.Xpf.Mvvm
 {
-    public class DelegateCommand<T> : ICommand
+    public partial class DelegateCommand<T> : ICommand
     {
         private readonly Action<T> execute;
 
@@ -29,7 +29,7 @@ namespace DevExpress.Xpf.Mvvm
         }
     }
 
-    public class Messenger
+    public partial class Messenger
     {
         private static readonly Messenger defaultMessenger = new Messenger();
 
@@ -85,7 +85,7 @@ namespace DevExpress.Xpf.Mvvm
         }
     }
 
-    public static class MessengerExtensions
+    public static partial class MessengerExtensions
     {
         public static void Send<TMessage>(this Messenger messenger, TMessage message, object token)
         {

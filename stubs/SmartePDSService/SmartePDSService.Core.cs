@@ -154,6 +154,11 @@ namespace SmartePDSService
             return new returndbmlProperties { objdbmlStatus = Ok(), objdbmlProperties = Properties.Where(p => granted.Contains(p.PropertyId)) };
         }
 
+        public returndbmlMDMContractor MDMContractorGetAll()
+        {
+            return new returndbmlMDMContractor { objdbmlStatus = Ok(), objdbmlMDMContractor = MDMContractor.All() };
+        }
+
         public returndbmlSchemeCategory SchemeCategoryGetAll()
         {
             return new returndbmlSchemeCategory { objdbmlStatus = Ok(), objdbmlSchemeCategory = SchemeCategory.All() };

@@ -1,5 +1,5 @@
-// Replacement for the back-end WCF service: the Geography operations not answered yet. Each area's operations
-// move out of this file as they are implemented; it goes once all of them are.
+// Replacement for the back-end WCF service: operations of the Geography screens not answered yet. They move out of
+// this file as they are implemented; the file goes once all of them are.
 using System;
 using System.Collections.ObjectModel;
 using Common.SmartePDSService;

@@ -11,7 +11,8 @@ namespace MasterModule.Tests
     /// </summary>
     public sealed class ServiceFixture : IDisposable
     {
-        public static readonly Uri Address = new Uri("http://localhost:8734/SmartePDSService");
+        /// <summary>The address of App.config's client endpoint.</summary>
+        public static readonly Uri Address = new ChannelFactory<Common.SmartePDSService.ISmartePDSService>("SmartePDSService").Endpoint.Address.Uri;
 
         private readonly ServiceHost host;
 

@@ -1,5 +1,5 @@
-// Replacement for the back-end WCF service: the System operations not answered yet. Each area's operations
-// move out of this file as they are implemented; it goes once all of them are.
+// Replacement for the back-end WCF service: operations of the SystemB screens not answered yet. They move out of
+// this file as they are implemented; the file goes once all of them are.
 using System;
 using System.Collections.ObjectModel;
 using Common.SmartePDSService;
@@ -23,21 +23,6 @@ namespace SmartePDSService
             throw new NotSupportedException("BPAddTypePropertyLinkViewGetByBPId is not served yet.");
         }
 
-        public returndbmlStatus BPElementDelete(int bpElementId)
-        {
-            throw new NotSupportedException("BPElementDelete is not served yet.");
-        }
-
-        public returndbmlStatus BPElementEdit(dbmlBPElement objdbmlBPElement)
-        {
-            throw new NotSupportedException("BPElementEdit is not served yet.");
-        }
-
-        public returndbmlStatus BPElementInsert(dbmlBPElement objdbmlBPElement)
-        {
-            throw new NotSupportedException("BPElementInsert is not served yet.");
-        }
-
         public returndbmlStatus BPModiTypeLinkDelete(int businessProcessId, int modificationTypeId)
         {
             throw new NotSupportedException("BPModiTypeLinkDelete is not served yet.");
@@ -51,26 +36,6 @@ namespace SmartePDSService
         public returndbmlBPModiTypeLinkView BPModiTypeLinkViewGetByBPId(int bpId)
         {
             throw new NotSupportedException("BPModiTypeLinkViewGetByBPId is not served yet.");
-        }
-
-        public returndbmlBusinessProcess BusinessProcessDelete(int businessProcessId)
-        {
-            throw new NotSupportedException("BusinessProcessDelete is not served yet.");
-        }
-
-        public returndbmlBusinessProcess BusinessProcessEdit(dbmlBusinessProcess objdbmlBusinessProcess)
-        {
-            throw new NotSupportedException("BusinessProcessEdit is not served yet.");
-        }
-
-        public returndbmlBusinessProcess BusinessProcessGetAllForLookUp()
-        {
-            throw new NotSupportedException("BusinessProcessGetAllForLookUp is not served yet.");
-        }
-
-        public returndbmlBusinessProcess BusinessProcessInsert(dbmlBusinessProcess objdbmlBusinessProcess)
-        {
-            throw new NotSupportedException("BusinessProcessInsert is not served yet.");
         }
 
         public returndbmlStatus DocumentDocumentTypeLinkingDelete(int documentTypeId, int documentId)
@@ -176,36 +141,6 @@ namespace SmartePDSService
         public returndbmlModificationType ModificationTypeInsert(dbmlModificationType objdbmlModificationType)
         {
             throw new NotSupportedException("ModificationTypeInsert is not served yet.");
-        }
-
-        public returndbmlProperties PropertiesDelete(int propertyId)
-        {
-            throw new NotSupportedException("PropertiesDelete is not served yet.");
-        }
-
-        public returndbmlProperties PropertiesEdit(dbmlProperties objdbmlProperties)
-        {
-            throw new NotSupportedException("PropertiesEdit is not served yet.");
-        }
-
-        public returndbmlProperties PropertiesGetAll()
-        {
-            throw new NotSupportedException("PropertiesGetAll is not served yet.");
-        }
-
-        public returndbmlProperties PropertiesInsert(dbmlProperties objdbmlProperties)
-        {
-            throw new NotSupportedException("PropertiesInsert is not served yet.");
-        }
-
-        public returndbmlProperties RightsPropertiesDelete(int businessProcessId, int workFlowId, int propertyId)
-        {
-            throw new NotSupportedException("RightsPropertiesDelete is not served yet.");
-        }
-
-        public returndbmlProperties RightsPropertiesInsert(int rightsPropertiesId, int businessProcessId, int workFlowId, int propertyId)
-        {
-            throw new NotSupportedException("RightsPropertiesInsert is not served yet.");
         }
     }
 }
