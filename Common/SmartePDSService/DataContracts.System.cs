@@ -14,6 +14,10 @@ namespace Common.SmartePDSService
         private int _BPId;
         [DataMember]
         public int BPId { get { return _BPId; } set { SetProperty(ref _BPId, value, "BPId"); } }
+
+        private string _Property;
+        [DataMember]
+        public string Property { get { return _Property; } set { SetProperty(ref _Property, value, "Property"); } }
     }
 
     [DataContract]
@@ -26,6 +30,10 @@ namespace Common.SmartePDSService
         private int _ModificationTypeId;
         [DataMember]
         public int ModificationTypeId { get { return _ModificationTypeId; } set { SetProperty(ref _ModificationTypeId, value, "ModificationTypeId"); } }
+
+        private string _ModificationTypeName;
+        [DataMember]
+        public string ModificationTypeName { get { return _ModificationTypeName; } set { SetProperty(ref _ModificationTypeName, value, "ModificationTypeName"); } }
     }
 
     [DataContract]
