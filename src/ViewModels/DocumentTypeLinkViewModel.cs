@@ -1460,6 +1460,7 @@ namespace MasterModule.ViewModels
                         if (objReturn.objdbmlStatus.StatusId == 1)
                         {
                             objdbmlDocumentLinkRow = new dbmlDocumentMaster();
+                            objdbmlDocumentLinkRow.DocumentId = objdbmlDocumentMasterRow.DocumentId;
                             objdbmlDocumentLinkRow.DocumentName = objdbmlDocumentMasterRow.DocumentName;
                             objdbmlDocumentLinkRow.DocumentNameLL = objdbmlDocumentMasterRow.DocumentNameLL;
                             objdbmlDocumentLinkRow.DocumentDescription = objdbmlDocumentMasterRow.DocumentDescription;

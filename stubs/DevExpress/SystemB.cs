@@ -1,0 +1,26 @@
+// Stand-in for the DevExpress WPF 13.1 grid (DevExpress.Xpf.Grid): the selected rows of a grid, which the SystemB
+// screens hand to their delete commands, and the table view's export to an Excel file. Nothing is selected or
+// written by the stand-in.
+using System.Collections;
+using System.Collections.ObjectModel;
+
+namespace DevExpress.Xpf.Grid
+{
+    public abstract partial class DataControlBase
+    {
+        private readonly ObservableCollection<object> selectedItems = new ObservableCollection<object>();
+
+        /// <summary>The selected rows.</summary>
+        public IList SelectedItems
+        {
+            get { return selectedItems; }
+        }
+    }
+
+    public partial class TableView
+    {
+        public void ExportToXlsx(string filePath)
+        {
+        }
+    }
+}
