@@ -381,6 +381,7 @@ namespace MasterModule.ViewModels
                         }
                     case "Search":
                         {
+                            Agent.ICDSOfficeGetAll(ICDSOfficeGetAllCompleted);
                             ShowSearchWindow(true);
                             break;
                         }
@@ -723,7 +724,7 @@ namespace MasterModule.ViewModels
             try
             {
                 navigationInteractionRequest = new InteractionRequest<Confirmation>();
-
+                InitializeCommands();
             }
             catch (Exception ex)
             {
@@ -747,6 +748,27 @@ namespace MasterModule.ViewModels
             {
                 isBusy = false;
                 commonStatic.MessageBoxError(objSearchreturndbmlICDSOffice.objdbmlStatus.Status);
+            }
+        }
+        /// <summary>
+        /// Fills the search window's list of offices.
+        /// </summary>
+        void ICDSOfficeGetAllCompleted(object sender, ICDSOfficeGetAllCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Result.objdbmlStatus.StatusId == 1)
+                {
+                    objdbmlICDSOfficeList = e.Result.objdbmlICDSOffice;
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(e.Result.objdbmlStatus.Status);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         public IInteractionRequest NavigationInteractionRequest
@@ -837,10 +859,6 @@ namespace MasterModule.ViewModels
                 #endregion
 
                 RaisePropertyChanged("CurrentItem");
-                // Commands are created only here, and only when a BusinessProcessId parameter
-                // arrives. Until then every command property is null, so the buttons, the search
-                // grid and the address hookup have nothing to run.
-                InitializeCommands();
             }
         }
 
