@@ -674,6 +674,10 @@ namespace MasterModule.ViewModels
             {
                 ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodInfo.GetCurrentMethod().ReflectedType.Name.ToString(), MethodInfo.GetCurrentMethod().Name, exe.Message.ToString());
             }
+            finally
+            {
+                isBusy = false;
+            }
         }
 
         private void ICDSContractorGetAllCompleted(object sender, ICDSContractorGetAllCompletedEventArgs e)
