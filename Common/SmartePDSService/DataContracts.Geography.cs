@@ -7,6 +7,17 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class HeadOffice : DataContractBase
     {
+        private string _HeadOfficeHindiName;
+        [DataMember]
+        public string HeadOfficeHindiName { get { return _HeadOfficeHindiName; } set { SetProperty(ref _HeadOfficeHindiName, value, "HeadOfficeHindiName"); } }
+
+        private int _HeadOfficeId;
+        [DataMember]
+        public int HeadOfficeId { get { return _HeadOfficeId; } set { SetProperty(ref _HeadOfficeId, value, "HeadOfficeId"); } }
+
+        private string _HeadOfficeName;
+        [DataMember]
+        public string HeadOfficeName { get { return _HeadOfficeName; } set { SetProperty(ref _HeadOfficeName, value, "HeadOfficeName"); } }
     }
 
     [DataContract]
@@ -164,6 +175,53 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlFPSHeaderView : DataContractBase
     {
+        private DateTime? _CreateDate;
+        [DataMember]
+        public DateTime? CreateDate { get { return _CreateDate; } set { SetProperty(ref _CreateDate, value, "CreateDate"); } }
+
+        private int _DistrictId;
+        [DataMember]
+        public int DistrictId { get { return _DistrictId; } set { SetProperty(ref _DistrictId, value, "DistrictId"); } }
+
+        private int _FPSId;
+        [DataMember]
+        public int FPSId { get { return _FPSId; } set { SetProperty(ref _FPSId, value, "FPSId"); } }
+
+        private string _FPSName;
+        [DataMember]
+        public string FPSName { get { return _FPSName; } set { SetProperty(ref _FPSName, value, "FPSName"); } }
+
+        private string _FPSNo;
+        [DataMember]
+        public string FPSNo { get { return _FPSNo; } set { SetProperty(ref _FPSNo, value, "FPSNo"); } }
+
+        private int _TehsilId;
+        [DataMember]
+        public int TehsilId { get { return _TehsilId; } set { SetProperty(ref _TehsilId, value, "TehsilId"); } }
+    }
+
+    /// <summary>Members of the Core office row that the Office screen's grid and its code-behind read.</summary>
+    public partial class dbmlOffice
+    {
+        private int _DistrictId;
+        [DataMember]
+        public int DistrictId { get { return _DistrictId; } set { SetProperty(ref _DistrictId, value, "DistrictId"); } }
+
+        private int? _EmployeeId;
+        [DataMember]
+        public int? EmployeeId { get { return _EmployeeId; } set { SetProperty(ref _EmployeeId, value, "EmployeeId"); } }
+
+        private string _OfficeCode;
+        [DataMember]
+        public string OfficeCode { get { return _OfficeCode; } set { SetProperty(ref _OfficeCode, value, "OfficeCode"); } }
+
+        private int _TehsilId;
+        [DataMember]
+        public int TehsilId { get { return _TehsilId; } set { SetProperty(ref _TehsilId, value, "TehsilId"); } }
+
+        private int _VillageTownId;
+        [DataMember]
+        public int VillageTownId { get { return _VillageTownId; } set { SetProperty(ref _VillageTownId, value, "VillageTownId"); } }
     }
 
     [DataContract]
