@@ -10,7 +10,7 @@ using DevExpress.Xpf.Editors;
 namespace MasterModule.Views
 {
     /// <summary>
-    /// Interaction logic for Tehsil.xaml
+    /// Interaction logic for TehsilView.xaml
     /// </summary>
     public partial class TehsilView : UserControl
     {
