@@ -755,7 +755,7 @@ namespace MasterModule.ViewModels
                                 IsVisibleAdd = false;
                                 IsVisibleOther = false;
                                 Common.commonStatic.MessageBoxInformation("Please Select Tehsil");
-                                GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<string>("lkpTehsil", "AreaViewModel");
+                                GalaSoft.MvvmLight.Messaging.Messenger.Default.Send<string>("lkpIsland", "AreaViewModel");
                                 return;
                             }
                               

@@ -421,7 +421,7 @@ namespace MasterModule.ViewModels
             if (intDistrictId == 0)
             { commonStatic.MessageBoxInformation("Please Select \"District\"."); Messenger.Default.Send<string>("lkpDistrict", "OfficeViewModel"); return false; }
             else if (intTehsilId == 0)
-            { commonStatic.MessageBoxInformation("Please Select \"Tehsil\"."); Messenger.Default.Send<string>("lkpTehsil", "OfficeViewModel"); return false; }
+            { commonStatic.MessageBoxInformation("Please Select \"Tehsil\"."); Messenger.Default.Send<string>("lkpIsland", "OfficeViewModel"); return false; }
             else
                 return true;
         }

@@ -672,7 +672,7 @@ namespace MasterModule.ViewModels
                             else if (strDesc == null || strDesc == string.Empty)
                             {
                                 commonStatic.MessageBoxInformation("Please enter \" Village Town English Name\".");
-                                SetFocusedGridColumn("VillageTownEnglish");
+                                SetFocusedGridColumn("VillageTown");
                                 obj.IsValid = false;
                                 return;
                             }
@@ -846,7 +846,7 @@ namespace MasterModule.ViewModels
                                 IsVisibleAdd = false;
                                 IsVisibleOther = false;
                                 commonStatic.MessageBoxInformation("Please Select Tehsil");
-                                Messenger.Default.Send(string.Format("{0}", "lkpTehsil"), this.GetType().Name);
+                                Messenger.Default.Send(string.Format("{0}", "lkpIsland"), this.GetType().Name);
                                 return;
                             }
                             else
