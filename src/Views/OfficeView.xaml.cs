@@ -108,8 +108,8 @@ namespace MasterModule.Views
         }
 
         /// <summary>
-        /// The village list is cut down to entries whose DistrictId equals the focused row's
-        /// TehsilId. A focused row with TehsilId 12 keeps villages with DistrictId 12.
+        /// The village list is cut down to the village/towns of the focused row's tehsil. A focused
+        /// row with TehsilId 12 keeps villages with TehsilId 12.
         /// </summary>
         private void LookUpEditSettingsVillage_MouseEnter(object sender, MouseEventArgs e)
         {
@@ -119,7 +119,7 @@ namespace MasterModule.Views
                 if (grdOfficeView.FocusedRow != null)
                 {
                     int intTehsil=Convert.ToInt32(((dbmlOffice)grdOfficeView.FocusedRow).TehsilId);
-                    ((LookUpEditSettings)e.Source).ItemsSource = objViewModel.listVillageTown.Where(Item => Item.DistrictId == intTehsil);
+                    ((LookUpEditSettings)e.Source).ItemsSource = objViewModel.listVillageTown.Where(Item => Item.TehsilId == intTehsil);
                 }            
             }
             catch (Exception ex)
