@@ -1,8 +1,6 @@
 // Stand-in for the DevExpress WPF 13.1 grid and editors (DevExpress.Xpf.Grid, DevExpress.Xpf.Editors): the members
 // that the Geography screens' layouts set or bind. Nothing is drawn and no event is raised.
 using System;
-using System.Collections;
-using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
 
@@ -10,21 +8,14 @@ namespace DevExpress.Xpf.Grid
 {
     public abstract partial class DataControlBase
     {
-        private readonly ObservableCollection<object> selectedItems = new ObservableCollection<object>();
-
-        /// <summary>The selected rows: with the stand-in's single selection, the focused row of the view.</summary>
-        public IList SelectedItems
-        {
-            get { return selectedItems; }
-        }
-
+        /// <summary>With the stand-in's single selection, the selected rows are the focused row of the view.</summary>
         internal void SelectFocusedRow()
         {
-            selectedItems.Clear();
+            SelectedItems.Clear();
             object row = GetFocusedRow();
             if (row != null)
             {
-                selectedItems.Add(row);
+                SelectedItems.Add(row);
             }
         }
     }
