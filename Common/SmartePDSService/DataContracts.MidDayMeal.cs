@@ -299,6 +299,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public int CreateId { get { return _CreateId; } set { SetProperty(ref _CreateId, value, "CreateId"); } }
 
+        private bool _IsDeleted;
+        [DataMember]
+        public bool IsDeleted { get { return _IsDeleted; } set { SetProperty(ref _IsDeleted, value, "IsDeleted"); } }
+
         private int _MDMContractorId;
         [DataMember]
         public int MDMContractorId { get { return _MDMContractorId; } set { SetProperty(ref _MDMContractorId, value, "MDMContractorId"); } }
@@ -315,9 +319,9 @@ namespace Common.SmartePDSService
         [DataMember]
         public int MDMSchoolId { get { return _MDMSchoolId; } set { SetProperty(ref _MDMSchoolId, value, "MDMSchoolId"); } }
 
-        private DateTime? _ReferenceDate;
+        private DateTime _ReferenceDate;
         [DataMember]
-        public DateTime? ReferenceDate { get { return _ReferenceDate; } set { SetProperty(ref _ReferenceDate, value, "ReferenceDate"); } }
+        public DateTime ReferenceDate { get { return _ReferenceDate; } set { SetProperty(ref _ReferenceDate, value, "ReferenceDate"); } }
 
         private string _ReferenceNo;
         [DataMember]
@@ -446,6 +450,10 @@ namespace Common.SmartePDSService
         private int _CreateId;
         [DataMember]
         public int CreateId { get { return _CreateId; } set { SetProperty(ref _CreateId, value, "CreateId"); } }
+
+        private bool _IsDeleted;
+        [DataMember]
+        public bool IsDeleted { get { return _IsDeleted; } set { SetProperty(ref _IsDeleted, value, "IsDeleted"); } }
 
         private int _MDMContractorId;
         [DataMember]

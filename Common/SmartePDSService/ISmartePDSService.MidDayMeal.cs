@@ -103,6 +103,9 @@ namespace Common.SmartePDSService
         returndbmlMDMContractorSchoolLink MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkId(int mdmContractorSchoolLinkId);
 
         [OperationContract]
+        returndbmlMDMContractorSchoolLink MDMContractorSchoolLinkViewGetAll();
+
+        [OperationContract]
         returndbmlMDMDDO MDMDDOContractorLinkGetByMDMDDOId(int mdmddoId);
 
         [OperationContract]

@@ -38,6 +38,7 @@ namespace Common.ServiceAgent.MasterWCFAgent
         void MDMContractorSchoolLinkGetByMDMDDOIdMDMContractorId(int mdmddoId, int mdmContractorId, EventHandler<MDMContractorSchoolLinkGetByMDMDDOIdMDMContractorIdCompletedEventArgs> callback);
         returndbmlStatus MDMContractorSchoolLinkInsert(dbmlMDMContractorSchoolLink objdbmlMDMContractorSchoolLink);
         void MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkId(int mdmContractorSchoolLinkId, EventHandler<MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkIdCompletedEventArgs> callback);
+        void MDMContractorSchoolLinkViewGetAll(EventHandler<MDMContractorSchoolLinkViewGetAllCompletedEventArgs> callback);
         void MDMDDOContractorLinkGetByMDMDDOId(int mdmddoId, EventHandler<MDMDDOContractorLinkGetByMDMDDOIdCompletedEventArgs> callback);
         void MDMDDOContractorLinkInsert(dbmlMDMDDOContractorLink objdbmlMDMDDOContractorLink, EventHandler<MDMDDOContractorLinkInsertCompletedEventArgs> callback);
         void MDMDDOContractorLinkLogicalDeleteByMDMDDOContractorLinkId(int mdmddoContractorLinkId, EventHandler<MDMDDOContractorLinkLogicalDeleteByMDMDDOContractorLinkIdCompletedEventArgs> callback);
@@ -214,6 +215,11 @@ namespace Common.ServiceAgent.MasterWCFAgent
         public void MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkId(int mdmContractorSchoolLinkId, EventHandler<MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkIdCompletedEventArgs> callback)
         {
             ServiceCall.Async(service => service.MDMContractorSchoolLinkLogicalDeleteByMDMContractorSchoolLinkId(mdmContractorSchoolLinkId), callback);
+        }
+
+        public void MDMContractorSchoolLinkViewGetAll(EventHandler<MDMContractorSchoolLinkViewGetAllCompletedEventArgs> callback)
+        {
+            ServiceCall.Async(service => service.MDMContractorSchoolLinkViewGetAll(), callback);
         }
 
         public void MDMDDOContractorLinkGetByMDMDDOId(int mdmddoId, EventHandler<MDMDDOContractorLinkGetByMDMDDOIdCompletedEventArgs> callback)
