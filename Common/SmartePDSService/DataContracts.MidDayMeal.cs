@@ -267,6 +267,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public DateTime? DocumentDate { get { return _DocumentDate; } set { SetProperty(ref _DocumentDate, value, "DocumentDate"); } }
 
+        private string _EmailId;
+        [DataMember]
+        public string EmailId { get { return _EmailId; } set { SetProperty(ref _EmailId, value, "EmailId"); } }
+
         private int _MDMContractorId;
         [DataMember]
         public int MDMContractorId { get { return _MDMContractorId; } set { SetProperty(ref _MDMContractorId, value, "MDMContractorId"); } }
@@ -422,6 +426,10 @@ namespace Common.SmartePDSService
         private DateTime? _DocumentDate;
         [DataMember]
         public DateTime? DocumentDate { get { return _DocumentDate; } set { SetProperty(ref _DocumentDate, value, "DocumentDate"); } }
+
+        private string _EmailId;
+        [DataMember]
+        public string EmailId { get { return _EmailId; } set { SetProperty(ref _EmailId, value, "EmailId"); } }
 
         private int _MDMDDOId;
         [DataMember]

@@ -506,6 +506,7 @@ namespace MasterModule.ViewModels
                         }
                         break;
                     case "Search":
+                        Agent.MDMContractorGetAll(MDMContractorGetAllCompleted);
                         ShowSearchWindow(true);
                         break;
                 }

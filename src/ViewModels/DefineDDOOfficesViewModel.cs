@@ -713,6 +713,7 @@ namespace MasterModule.ViewModels
                         break;
 
                     case "Search":
+                        Agent.MDMDDOGetAll(MDMDDOGetAllCompleted);
                         ShowSearchWindow(true);
                         break;
 
@@ -1901,7 +1902,7 @@ namespace MasterModule.ViewModels
                     // This is a synchronous server check for an existing link of this contractor
                     // and school. When rows come back, the office and contractor they belong to
                     // are shown and nothing is inserted.
-                    returndbmlMDMContractorSchoolLink objreturndbmlMDMContractorSchoolLink = Agent.GetContractorNameViewGetBySchoolIdContractorId(objdbmlMDMDDOContractorLinkRow.MDMContractorId,objdbmlMDMSchoolRow.MDMSchoolId);
+                    returndbmlMDMContractorSchoolLink objreturndbmlMDMContractorSchoolLink = Agent.GetContractorNameViewGetBySchoolIdContractorId(objdbmlMDMSchoolRow.MDMSchoolId, objdbmlMDMDDOContractorLinkRow.MDMContractorId);
                     if (objreturndbmlMDMContractorSchoolLink.objdbmlStatus.StatusId == (int)StatusList.OK)
                     {
                         if (objreturndbmlMDMContractorSchoolLink.objdbmlGetContractorNameViewView != null && objreturndbmlMDMContractorSchoolLink.objdbmlGetContractorNameViewView.Count>0)

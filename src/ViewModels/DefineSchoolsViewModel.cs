@@ -472,6 +472,7 @@ namespace MasterModule.ViewModels
                         }
                         break;
                     case "Search": //Search Button Event
+                        Agent.MDMSchoolGetAll(MDMSchoolGetAllCompleted);
                         ShowSearchWindow(true);
                         break;
                 }
@@ -807,6 +808,27 @@ namespace MasterModule.ViewModels
             {
                 isBusy = false;
                 commonStatic.MessageBoxError(objreturndbmlTemp.objdbmlStatus.Status);
+            }
+        }
+        private void MDMSchoolGetAllCompleted(object sender, Common.SmartePDSService.MDMSchoolGetAllCompletedEventArgs e)
+        {
+            try
+            {
+                Common.SmartePDSService.returndbmlMDMSchool objreturndbmlOut = e.Result;
+                // The search window lists this copy of the schools.
+                if (objreturndbmlOut.objdbmlStatus.StatusId == 1)
+                {
+                    objdbmlMDMSchoolList = objreturndbmlOut.objdbmlMDMSchool;
+                    GeneralColl<Common.SmartePDSService.dbmlMDMSchool>.CopyCollection(objdbmlMDMSchoolList, objGlobaldbmlMDMSchoolList);
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(objreturndbmlOut.objdbmlStatus.Status);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         private void MDMDDOGetAllCompleted(object sender, Common.SmartePDSService.MDMDDOGetAllCompletedEventArgs e)

@@ -410,6 +410,23 @@ namespace MasterModule.ViewModels
                 _objdbmlMDMSchoolList = value;
             }
         }
+
+        /// <summary>
+        /// The links the search window lists.
+        /// </summary>
+        ObservableCollection<dbmlMDMContractorSchoolLink> _objdbmlMDMContractorSchoolLinkList = new ObservableCollection<dbmlMDMContractorSchoolLink>();
+
+        public ObservableCollection<dbmlMDMContractorSchoolLink> objdbmlMDMContractorSchoolLinkList
+        {
+            get { return _objdbmlMDMContractorSchoolLinkList; }
+
+            set
+            {
+                _objdbmlMDMContractorSchoolLinkList = value;
+
+                RaisePropertyChanged("objdbmlMDMContractorSchoolLinkList");
+            }
+        }
         #endregion
 
         #region CTOR
@@ -487,7 +504,8 @@ namespace MasterModule.ViewModels
 
         /// <summary>
         /// Acts only on a GridControl named "grdMDMDDO" whose focused row has a
-        /// MDMContractorSchoolLinkId. Every path ends by hiding the search window.
+        /// MDMContractorSchoolLinkId, which is then fetched. Every path ends by hiding the search
+        /// window.
         /// </summary>
         void oncmdMouseDoubleClickSearch(object obj)
         {
@@ -511,7 +529,7 @@ namespace MasterModule.ViewModels
                             // A negative row handle does not refer to a data row.
                             if ((obj2.View.FocusedRowHandle >= 0) && (obj2.GetFocusedRowCellValue("MDMContractorSchoolLinkId") != null))
                             {
-                                object row = obj2.GetFocusedRow();
+                                Agent.MDMContractorSchoolLinkGetByMDMContractorSchoolLinkId(Convert.ToInt32(obj2.GetFocusedRowCellValue("MDMContractorSchoolLinkId")), new EventHandler<MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompletedEventArgs>(MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompleted));
 
                                 ShowSearchWindow(false);
                             }
@@ -674,9 +692,9 @@ namespace MasterModule.ViewModels
                                 objreturndbmlMDMContractorSchoolLink.objdbmlMDMContractorSchoolLinkDetail = objdbmlMDMContractorSchoolLinkDetailList;
                                 objreturndbmlMDMContractorSchoolLink.objdbmlMDMContractorSchoolLink = objdbmlMDMContractorSchoolLinkList;
 
-                                // The Add path sends only the header row to the insert call. The
-                                // Edit path sends the wrapper holding the header list and the
-                                // detail list.
+                                // The Add path sends the header row to the insert call, then the
+                                // wrapper with the detail list under the new key. The Edit path
+                                // sends the wrapper holding the header list and the detail list.
                                 if (IsAdd == true)
                                 {
                                     isBusy = true;
@@ -694,6 +712,8 @@ namespace MasterModule.ViewModels
                                         // reload is asynchronous, and isBusy is cleared only once
                                         // SetSearchedDocument runs in its completion handler.
                                         intPKContractorSchoolLinkId = objreturndbmlStatus1.objPKTable.PKTableId;
+                                        objdbmlMDMContractorSchoolLinkRow.MDMContractorSchoolLinkId = intPKContractorSchoolLinkId;
+                                        Agent.MDMContractorSchoolLinkEdit(objreturndbmlMDMContractorSchoolLink);
 
                                         Agent.MDMContractorSchoolLinkGetByMDMContractorSchoolLinkId(intPKContractorSchoolLinkId, new EventHandler<MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompletedEventArgs>(MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompleted));
                                     }
@@ -775,6 +795,7 @@ namespace MasterModule.ViewModels
 
                     #region Case for Search
                     case "Search":
+                        Agent.MDMContractorSchoolLinkViewGetAll(new EventHandler<MDMContractorSchoolLinkViewGetAllCompletedEventArgs>(MDMContractorSchoolLinkViewGetAllCompleted));
                         ShowSearchWindow(true);
                         break;
                     #endregion
@@ -861,7 +882,8 @@ namespace MasterModule.ViewModels
                 GeneralColl<dbmlMDMContractorSchoolLink>.CopyObject(objreturndbmlMDMContractorSchoolLink.objdbmlMDMContractorSchoolLink.FirstOrDefault(), objdbmlMDMContractorSchoolLinkRow);
                 GeneralColl<dbmlMDMContractorSchoolLink>.CopyObject(objdbmlMDMContractorSchoolLinkRow, objdbmlGlobalMDMContractorSchoolLinkRow);
 
-                objucMiscAttachments.LoadDocuments(intBusinessProcessId, intPKContractorSchoolLinkId, -7);
+                objucMiscAttachments.DocId = intPKContractorSchoolLinkId;
+                objucMiscAttachments.LoadDocuments();
 
                 // To Get Link List
 
@@ -1159,6 +1181,29 @@ namespace MasterModule.ViewModels
             finally
             {
                 isBusy = false;
+            }
+        }
+
+        /// <summary>
+        /// Fills the search window's list.
+        /// </summary>
+        private void MDMContractorSchoolLinkViewGetAllCompleted(object sender, MDMContractorSchoolLinkViewGetAllCompletedEventArgs e)
+        {
+            try
+            {
+                returndbmlMDMContractorSchoolLink objreturndbmlMDMContractorSchoolLink = e.Result;
+                if (objreturndbmlMDMContractorSchoolLink.objdbmlStatus.StatusId == 1)
+                {
+                    objdbmlMDMContractorSchoolLinkList = objreturndbmlMDMContractorSchoolLink.listMDMContractorSchoolLink;
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(objreturndbmlMDMContractorSchoolLink.objdbmlStatus.Status);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodInfo.GetCurrentMethod().ReflectedType.Name.ToString(), MethodInfo.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
 
