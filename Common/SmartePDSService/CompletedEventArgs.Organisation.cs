@@ -54,6 +54,8 @@ namespace Common.SmartePDSService
 
     public class SqlQueryInsertCompletedEventArgs : ServiceCompletedEventArgs<returndbmlSqlQuery> { }
 
+    public class UserEditCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
+
     public class UserEditPasswordCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
 
     public class UserGetAllCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
@@ -71,6 +73,8 @@ namespace Common.SmartePDSService
     public class UserGroupLinkDeleteCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
 
     public class UserGroupLinkInsertCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
+
+    public class UserInsertCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUser> { }
 
     public class UserRightsEditCompletedEventArgs : ServiceCompletedEventArgs<returndbmlUserRights> { }
 

@@ -94,6 +94,10 @@ namespace Common.SmartePDSService
         private int _WorkflowId;
         [DataMember]
         public int WorkflowId { get { return _WorkflowId; } set { SetProperty(ref _WorkflowId, value, "WorkflowId"); } }
+
+        private int? _NotificationReceiverId;
+        [DataMember]
+        public int? NotificationReceiverId { get { return _NotificationReceiverId; } set { SetProperty(ref _NotificationReceiverId, value, "NotificationReceiverId"); } }
     }
 
     [DataContract]
@@ -183,6 +187,26 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlUser : DataContractBase
     {
+        private DateTime? _DOB;
+        [DataMember]
+        public DateTime? DOB { get { return _DOB; } set { SetProperty(ref _DOB, value, "DOB"); } }
+
+        private string _EmailId;
+        [DataMember]
+        public string EmailId { get { return _EmailId; } set { SetProperty(ref _EmailId, value, "EmailId"); } }
+
+        private int? _EmployeeId;
+        [DataMember]
+        public int? EmployeeId { get { return _EmployeeId; } set { SetProperty(ref _EmployeeId, value, "EmployeeId"); } }
+
+        private DateTime? _EndDate;
+        [DataMember]
+        public DateTime? EndDate { get { return _EndDate; } set { SetProperty(ref _EndDate, value, "EndDate"); } }
+
+        private string _FatherName;
+        [DataMember]
+        public string FatherName { get { return _FatherName; } set { SetProperty(ref _FatherName, value, "FatherName"); } }
+
         private string _LoginId;
         [DataMember]
         public string LoginId { get { return _LoginId; } set { SetProperty(ref _LoginId, value, "LoginId"); } }
@@ -191,9 +215,41 @@ namespace Common.SmartePDSService
         [DataMember]
         public int OfficeId { get { return _OfficeId; } set { SetProperty(ref _OfficeId, value, "OfficeId"); } }
 
+        private string _MobileNo;
+        [DataMember]
+        public string MobileNo { get { return _MobileNo; } set { SetProperty(ref _MobileNo, value, "MobileNo"); } }
+
         private string _Password;
         [DataMember]
         public string Password { get { return _Password; } set { SetProperty(ref _Password, value, "Password"); } }
+
+        private string _PortalLoginId;
+        [DataMember]
+        public string PortalLoginId { get { return _PortalLoginId; } set { SetProperty(ref _PortalLoginId, value, "PortalLoginId"); } }
+
+        private int? _PortalLoginTypeId;
+        [DataMember]
+        public int? PortalLoginTypeId { get { return _PortalLoginTypeId; } set { SetProperty(ref _PortalLoginTypeId, value, "PortalLoginTypeId"); } }
+
+        private string _Remarks;
+        [DataMember]
+        public string Remarks { get { return _Remarks; } set { SetProperty(ref _Remarks, value, "Remarks"); } }
+
+        private DateTime? _StartDate;
+        [DataMember]
+        public DateTime? StartDate { get { return _StartDate; } set { SetProperty(ref _StartDate, value, "StartDate"); } }
+
+        private DateTime? _UpdateDate;
+        [DataMember]
+        public DateTime? UpdateDate { get { return _UpdateDate; } set { SetProperty(ref _UpdateDate, value, "UpdateDate"); } }
+
+        private int _UpdateId;
+        [DataMember]
+        public int UpdateId { get { return _UpdateId; } set { SetProperty(ref _UpdateId, value, "UpdateId"); } }
+
+        private string _UserCode;
+        [DataMember]
+        public string UserCode { get { return _UserCode; } set { SetProperty(ref _UserCode, value, "UserCode"); } }
 
         private int _UserGroupId;
         [DataMember]

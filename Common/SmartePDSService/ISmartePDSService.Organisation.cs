@@ -85,6 +85,9 @@ namespace Common.SmartePDSService
         returndbmlSqlQuery SqlQueryInsert(dbmlSqlQuery objdbmlSqlQuery);
 
         [OperationContract]
+        returndbmlUser UserEdit(dbmlUser objdbmlUser);
+
+        [OperationContract]
         returndbmlUser UserEditPassword(int userId, string password, int updateId);
 
         [OperationContract]
@@ -104,6 +107,9 @@ namespace Common.SmartePDSService
 
         [OperationContract]
         returndbmlUserGroup UserGroupInsert(dbmlUserGroup objdbmlUserGroup);
+
+        [OperationContract]
+        returndbmlUser UserInsert(dbmlUser objdbmlUser);
 
         [OperationContract]
         returndbmlUser UserGroupLinkDelete(int userGroupId, int officeId, int userId);

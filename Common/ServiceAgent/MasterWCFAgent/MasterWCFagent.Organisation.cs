@@ -32,6 +32,7 @@ namespace Common.ServiceAgent.MasterWCFAgent
         returndbmlSqlQuery SqlQueryGetBySqlQueryId(int sqlQueryId);
         void SqlQueryGetQueryOption(EventHandler<SqlQueryGetQueryOptionCompletedEventArgs> callback);
         void SqlQueryInsert(dbmlSqlQuery objdbmlSqlQuery, EventHandler<SqlQueryInsertCompletedEventArgs> callback);
+        void UserEdit(dbmlUser objdbmlUser, EventHandler<UserEditCompletedEventArgs> callback);
         void UserEditPassword(int userId, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback);
         void UserGetAll(EventHandler<UserGetAllCompletedEventArgs> callback);
         void UserGetByUserGroupIdOfficeId(int userGroupId, int officeId, EventHandler<UserGetByUserGroupIdOfficeIdCompletedEventArgs> callback);
@@ -41,6 +42,7 @@ namespace Common.ServiceAgent.MasterWCFAgent
         void UserGroupInsert(dbmlUserGroup objdbmlUserGroup, EventHandler<UserGroupInsertCompletedEventArgs> callback);
         void UserGroupLinkDelete(int userGroupId, int officeId, int userId, EventHandler<UserGroupLinkDeleteCompletedEventArgs> callback);
         void UserGroupLinkInsert(int userGroupLinkId, int userGroupId, int officeId, int userId, EventHandler<UserGroupLinkInsertCompletedEventArgs> callback);
+        void UserInsert(dbmlUser objdbmlUser, EventHandler<UserInsertCompletedEventArgs> callback);
         void UserRightsEdit(ObservableCollection<dbmlUserRights> objdbmlUserRightsList, int businessProcessId, int workFlowId, int userGroupId, EventHandler<UserRightsEditCompletedEventArgs> callback);
         void UserRightsGetByBPIdWorkFlowIdUserGroupId(int bpId, int workFlowId, int userGroupId, EventHandler<UserRightsGetByBPIdWorkFlowIdUserGroupIdCompletedEventArgs> callback);
         void WorkFlowGetAll(EventHandler<WorkFlowGetAllCompletedEventArgs> callback);
@@ -179,6 +181,11 @@ namespace Common.ServiceAgent.MasterWCFAgent
             ServiceCall.Async(service => service.SqlQueryInsert(objdbmlSqlQuery), callback);
         }
 
+        public void UserEdit(dbmlUser objdbmlUser, EventHandler<UserEditCompletedEventArgs> callback)
+        {
+            ServiceCall.Async(service => service.UserEdit(objdbmlUser), callback);
+        }
+
         public void UserEditPassword(int userId, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback)
         {
             ServiceCall.Async(service => service.UserEditPassword(userId, password, updateId), callback);
@@ -222,6 +229,11 @@ namespace Common.ServiceAgent.MasterWCFAgent
         public void UserGroupLinkInsert(int userGroupLinkId, int userGroupId, int officeId, int userId, EventHandler<UserGroupLinkInsertCompletedEventArgs> callback)
         {
             ServiceCall.Async(service => service.UserGroupLinkInsert(userGroupLinkId, userGroupId, officeId, userId), callback);
+        }
+
+        public void UserInsert(dbmlUser objdbmlUser, EventHandler<UserInsertCompletedEventArgs> callback)
+        {
+            ServiceCall.Async(service => service.UserInsert(objdbmlUser), callback);
         }
 
         public void UserRightsEdit(ObservableCollection<dbmlUserRights> objdbmlUserRightsList, int businessProcessId, int workFlowId, int userGroupId, EventHandler<UserRightsEditCompletedEventArgs> callback)
