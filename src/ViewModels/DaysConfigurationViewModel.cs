@@ -350,9 +350,9 @@ namespace MasterModule.ViewModels
                 // put focus back on it.
                 this.intRowHandle = propGrd.View.FocusedRowHandle;
                 ((DataControlBase)Grd).CurrentColumn = Grd.Columns[0];
-                // Focus moves to the grid's auto-filter row handle, so the editor opens there
-                // rather than on an existing record.
-                Grd.View.FocusedRowHandle = GridControl.AutoFilterRowHandle;
+                // Focus moves to the grid's new item row, so the editor opens there rather than
+                // on an existing record.
+                Grd.View.FocusedRowHandle = GridControl.NewItemRowHandle;
                 AllowGridEdit = true;
                 bbtnAdd = true;
                 bbtnEdit = false;

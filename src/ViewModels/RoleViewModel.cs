@@ -218,6 +218,7 @@ namespace MasterModule.ViewModels
                 cmdMouseDoubleClick = new DelegateCommand<object>(oncmdMouseDoubleClick);
                 cmdMouseDoubleClickUserRole = new RelayCommand<MouseButtonEventArgs>(oncmdMouseDoubleClickUserRole);
                 cmdMouseDoubleClickOffice = new RelayCommand<MouseButtonEventArgs>(oncmdMouseDoubleClickOffice);
+                cmdUserGrpKeyDown = new RelayCommand<KeyEventArgs>(OncmdUserGrpKeyDown);
             }
             catch (Exception ex)
             {

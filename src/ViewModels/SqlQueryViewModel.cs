@@ -230,7 +230,7 @@ namespace MasterModule.ViewModels
                     EnabledControl = true;
                     EnabledSqllookup = true;
 
-                    Messenger.Default.Send<string>("SQLQueryViewFocus", "Add");
+                    Messenger.Default.Send<string>("Add", "SQLQueryViewFocus");
                     EnableDisableButtonControl(false, false, true, false, true, false, false);
 
                     objdbmlForGridControllist = new ObservableCollection<Object>();

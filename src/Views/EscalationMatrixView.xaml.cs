@@ -40,7 +40,7 @@ namespace MasterModule.Views
             // Re-selects from the full list by WorkFlowId. If the partner has ids 2 and 7, rows of
             // any partner with id 2 or 7 appear.
             Ign = new ObservableCollection<dbmlWorkFlow>(objViewModel.listWorkFlow.Where(r => RiskIDs.Contains(r.WorkFlowId)));
-            // Only PART_GridControl in the BPName lookup popup is wired to this handler, so the
+            // Only PART_GridControl in the work-flow lookup popup is wired to this handler, so the
             // source is always a GridControl.
             GridControl grd = (GridControl)e.Source;
             grd.ItemsSource = Ign;

@@ -202,6 +202,7 @@ namespace MasterModule.ViewModels.SystemViewModels
         {
             this.cmdCPSave = new WpfRichText.Ex.Commands.DelegateCommand<object>(this.oncmdCPSave);
             this.cmdCPCancel = new WpfRichText.Ex.Commands.DelegateCommand<object>(this.oncmdCPCancel);
+            this.cmdtxtConfirmPasswordValidateCommand = new RelayCommand<DevExpress.Xpf.Editors.ValidationEventArgs>(this.OncmdtxtConfirmPasswordValidateCommand);
         }
 
         private void oncmdCPCancel(object obj)

@@ -129,7 +129,7 @@ namespace MasterModule.ViewModels.SystemViewModels
 
             cmdStartBackup = new DelegateCommand<object>(this.oncmdStartBackup);
 
-            Messenger.Default.Send<string>("DBBackupViewFocus", "Load");
+            Messenger.Default.Send<string>("Load", "DBBackupViewFocus");
         }
 
         public static DataSet GetRootDirectoryFromXML()
