@@ -1,6 +1,5 @@
-// Stand-in for the DevExpress WPF 13.1 grid (DevExpress.Xpf.Grid): the selected rows of a grid, which the SystemB
-// screens hand to their delete commands, and the table view's export to an Excel file. Nothing is selected or
-// written by the stand-in.
+// Stand-in for the DevExpress WPF 13.1 grid (DevExpress.Xpf.Grid): the selected rows of a grid, which screens hand
+// to their delete commands, and the table view's export to an Excel file, which writes nothing.
 using System.Collections;
 using System.Collections.ObjectModel;
 
