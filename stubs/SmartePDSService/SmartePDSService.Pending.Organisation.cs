@@ -188,11 +188,6 @@ namespace SmartePDSService
             throw new NotSupportedException("UserRightsGetByBPIdWorkFlowIdUserGroupId is not served yet.");
         }
 
-        public returndbmlWorkFlow WorkFlowGetAll()
-        {
-            throw new NotSupportedException("WorkFlowGetAll is not served yet.");
-        }
-
         public returndbmlWorkFlow WorkFlowUserRightsGetByBusinessProcessIdUserGroupId(int businessProcessId, int userGroupId)
         {
             throw new NotSupportedException("WorkFlowUserRightsGetByBusinessProcessIdUserGroupId is not served yet.");
