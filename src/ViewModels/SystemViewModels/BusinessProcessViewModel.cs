@@ -750,15 +750,15 @@ namespace MasterModule.ViewModels.SystemViewModels
         }
 
         /// <summary>
-        /// Walks up the parent links until it reaches a row whose ParentBusinessProcessId is 0, and
-        /// returns that row's id, so a top-level row is its own root. Example: row 12 has parent 5
-        /// and row 5 has parent 0, so 12 and 5 both give 5. Every id on the way must be in
-        /// objDbmlBusinessProcess with a non-null parent id, and the links must not form a cycle.
+        /// Walks up the parent links until it reaches a row whose ParentBusinessProcessId is 0 or
+        /// null, and returns that row's id, so a top-level row is its own root. Example: row 12 has
+        /// parent 5 and row 5 has parent 0, so 12 and 5 both give 5. Every id on the way must be in
+        /// objDbmlBusinessProcess, and the links must not form a cycle.
         /// </summary>
         private int RecursiveGetRootId(int intBPId)
         {
             int rt = intBPId;
-            int intRootId = objDbmlBusinessProcess.Where(itm => itm.BusinessProcessId == intBPId).FirstOrDefault().ParentBusinessProcessId.Value;
+            int intRootId = objDbmlBusinessProcess.Where(itm => itm.BusinessProcessId == intBPId).FirstOrDefault().ParentBusinessProcessId.GetValueOrDefault();
             if (intRootId == 0)
             {
             }
