@@ -101,7 +101,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                 RaisePropertyChanged("objdbmlBussineProcessRow");
                 if (_objdbmlBussineProcessRow != null)
                 {
-                    Agent.WorkFlowGetByBPId(_objdbmlBussineProcessRow.BusinessProcessId, WorkFlowGetByBPIdCompleted);
+                    Agent.WorkFlowGetByBPId(_objdbmlBussineProcessRow.BusinessProcessId, WorkFlowCompleted);
                 }
             }
         }
@@ -320,11 +320,10 @@ namespace MasterModule.ViewModels.SystemViewModels
                 }
                 if (obj.RowHandle < 0)
                 {
-                    objdbmlWorkFlow.WorkFlowId = 0;
                     objdbmlWorkFlow.BPId = objdbmlBussineProcessRow.BusinessProcessId;
                     if (commonStatic.MessageBoxConfirmation("Do you want to Insert") == MessageBoxResult.Yes)
                     {
-                        Agent.WorkFlowInsert(objdbmlWorkFlow, WorkFlowInsertCompleted);
+                        Agent.WorkFlowInsert(objdbmlWorkFlow, WorkFlowCompleted);
                     }
                     else
                     {
@@ -335,11 +334,11 @@ namespace MasterModule.ViewModels.SystemViewModels
                 {
                     if (commonStatic.MessageBoxConfirmation("Do you want to Update") == MessageBoxResult.Yes)
                     {
-                        Agent.WorkFlowEdit(objdbmlWorkFlow, WorkFlowEditCompleted);
+                        Agent.WorkFlowEdit(objdbmlWorkFlow, WorkFlowCompleted);
                     }
                     else
                     {
-                        Agent.WorkFlowGetByBPId(objdbmlWorkFlow.BPId, WorkFlowGetByBPIdCompleted);
+                        Agent.WorkFlowGetByBPId(objdbmlWorkFlow.BPId, WorkFlowCompleted);
                     }
                 }
                 AllowGridEdit = false;
@@ -431,31 +430,10 @@ namespace MasterModule.ViewModels.SystemViewModels
             }
         }
 
-        private void WorkFlowGetByBPIdCompleted(object sender, WorkFlowGetByBPIdCompletedEventArgs e)
-        {
-            try
-            {
-                WorkFlowRefresh(e.Result);
-            }
-            catch (Exception EX)
-            {
-                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, EX.Message.ToString());
-            }
-        }
-
-        private void WorkFlowInsertCompleted(object sender, WorkFlowInsertCompletedEventArgs e)
-        {
-            try
-            {
-                WorkFlowRefresh(e.Result);
-            }
-            catch (Exception EX)
-            {
-                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, EX.Message.ToString());
-            }
-        }
-
-        private void WorkFlowEditCompleted(object sender, WorkFlowEditCompletedEventArgs e)
+        /// <summary>
+        /// Answers the load, insert and edit of steps alike: the chosen process's steps in sequence.
+        /// </summary>
+        private void WorkFlowCompleted(object sender, ServiceCompletedEventArgs<returndbmlWorkFlow> e)
         {
             try
             {
@@ -485,9 +463,6 @@ namespace MasterModule.ViewModels.SystemViewModels
             }
         }
 
-        /// <summary>
-        /// Every work flow answer carries the chosen process's steps in sequence.
-        /// </summary>
         private void WorkFlowRefresh(returndbmlWorkFlow objreturndbmlWorkFlow)
         {
             if (objreturndbmlWorkFlow.objdbmlStatus.StatusId == 1)
