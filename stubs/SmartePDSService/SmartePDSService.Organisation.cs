@@ -203,11 +203,6 @@ namespace SmartePDSService
 
         #region Role rights
 
-        public returndbmlWorkFlow WorkFlowGetAll()
-        {
-            return new returndbmlWorkFlow { objdbmlStatus = Ok(), objdbmlWorkFlow = List(WorkFlow.Rows.OrderBy(w => w.BPId).ThenBy(w => w.Sequence)) };
-        }
-
         /// <summary>The steps of the process at which the group holds a right.</summary>
         public returndbmlWorkFlow WorkFlowUserRightsGetByBusinessProcessIdUserGroupId(int businessProcessId, int userGroupId)
         {
