@@ -87,6 +87,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public int BankId { get { return _BankId; } set { SetProperty(ref _BankId, value, "BankId"); } }
 
+        private string _BranchAddress;
+        [DataMember]
+        public string BranchAddress { get { return _BranchAddress; } set { SetProperty(ref _BranchAddress, value, "BranchAddress"); } }
+
         private DateTime? _CreateDate;
         [DataMember]
         public DateTime? CreateDate { get { return _CreateDate; } set { SetProperty(ref _CreateDate, value, "CreateDate"); } }
@@ -139,9 +143,21 @@ namespace Common.SmartePDSService
         [DataMember]
         public int CreateId { get { return _CreateId; } set { SetProperty(ref _CreateId, value, "CreateId"); } }
 
+        private int? _PurchaseUOMId;
+        [DataMember]
+        public int? PurchaseUOMId { get { return _PurchaseUOMId; } set { SetProperty(ref _PurchaseUOMId, value, "PurchaseUOMId"); } }
+
         private byte? _RecordMode;
         [DataMember]
         public byte? RecordMode { get { return _RecordMode; } set { SetProperty(ref _RecordMode, value, "RecordMode"); } }
+
+        private int? _StockUOMId;
+        [DataMember]
+        public int? StockUOMId { get { return _StockUOMId; } set { SetProperty(ref _StockUOMId, value, "StockUOMId"); } }
+
+        private int? _SupplyUOMId;
+        [DataMember]
+        public int? SupplyUOMId { get { return _SupplyUOMId; } set { SetProperty(ref _SupplyUOMId, value, "SupplyUOMId"); } }
 
         private DateTime? _UpdateDate;
         [DataMember]
@@ -155,6 +171,17 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlCommodityCategory : DataContractBase
     {
+        private string _Category;
+        [DataMember]
+        public string Category { get { return _Category; } set { SetProperty(ref _Category, value, "Category"); } }
+
+        private int _CategoryId;
+        [DataMember]
+        public int CategoryId { get { return _CategoryId; } set { SetProperty(ref _CategoryId, value, "CategoryId"); } }
+
+        private int _SchemeTypeId;
+        [DataMember]
+        public int SchemeTypeId { get { return _SchemeTypeId; } set { SetProperty(ref _SchemeTypeId, value, "SchemeTypeId"); } }
     }
 
     [DataContract]
@@ -207,6 +234,10 @@ namespace Common.SmartePDSService
         private int _UpdateId;
         [DataMember]
         public int UpdateId { get { return _UpdateId; } set { SetProperty(ref _UpdateId, value, "UpdateId"); } }
+
+        private DateTime? _WEFDate;
+        [DataMember]
+        public DateTime? WEFDate { get { return _WEFDate; } set { SetProperty(ref _WEFDate, value, "WEFDate"); } }
     }
 
     [DataContract]
@@ -332,6 +363,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public string GasAgency { get { return _GasAgency; } set { SetProperty(ref _GasAgency, value, "GasAgency"); } }
 
+        private string _GasAgencyAddress;
+        [DataMember]
+        public string GasAgencyAddress { get { return _GasAgencyAddress; } set { SetProperty(ref _GasAgencyAddress, value, "GasAgencyAddress"); } }
+
         private string _GasAgencyCode;
         [DataMember]
         public string GasAgencyCode { get { return _GasAgencyCode; } set { SetProperty(ref _GasAgencyCode, value, "GasAgencyCode"); } }
@@ -343,6 +378,14 @@ namespace Common.SmartePDSService
         private int _GasCompanyId;
         [DataMember]
         public int GasCompanyId { get { return _GasCompanyId; } set { SetProperty(ref _GasCompanyId, value, "GasCompanyId"); } }
+
+        private string _LandlineNo;
+        [DataMember]
+        public string LandlineNo { get { return _LandlineNo; } set { SetProperty(ref _LandlineNo, value, "LandlineNo"); } }
+
+        private string _MobileNo;
+        [DataMember]
+        public string MobileNo { get { return _MobileNo; } set { SetProperty(ref _MobileNo, value, "MobileNo"); } }
 
         private byte? _RecordMode;
         [DataMember]
@@ -392,9 +435,17 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlGodown : DataContractBase
     {
+        private string _Code;
+        [DataMember]
+        public string Code { get { return _Code; } set { SetProperty(ref _Code, value, "Code"); } }
+
         private int _GodownId;
         [DataMember]
         public int GodownId { get { return _GodownId; } set { SetProperty(ref _GodownId, value, "GodownId"); } }
+
+        private string _GodownName;
+        [DataMember]
+        public string GodownName { get { return _GodownName; } set { SetProperty(ref _GodownName, value, "GodownName"); } }
     }
 
     [DataContract]
@@ -468,6 +519,17 @@ namespace Common.SmartePDSService
     [DataContract]
     public partial class dbmlSchemeCategoryView : DataContractBase
     {
+        private string _Category;
+        [DataMember]
+        public string Category { get { return _Category; } set { SetProperty(ref _Category, value, "Category"); } }
+
+        private int _CategoryId;
+        [DataMember]
+        public int CategoryId { get { return _CategoryId; } set { SetProperty(ref _CategoryId, value, "CategoryId"); } }
+
+        private int _SchemeTypeId;
+        [DataMember]
+        public int SchemeTypeId { get { return _SchemeTypeId; } set { SetProperty(ref _SchemeTypeId, value, "SchemeTypeId"); } }
     }
 
     [DataContract]
@@ -524,6 +586,10 @@ namespace Common.SmartePDSService
         private int _FromUOMId;
         [DataMember]
         public int FromUOMId { get { return _FromUOMId; } set { SetProperty(ref _FromUOMId, value, "FromUOMId"); } }
+
+        private int _ToUOMId;
+        [DataMember]
+        public int ToUOMId { get { return _ToUOMId; } set { SetProperty(ref _ToUOMId, value, "ToUOMId"); } }
 
         private int _UomConversionId;
         [DataMember]
