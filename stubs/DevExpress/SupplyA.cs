@@ -1,0 +1,14 @@
+// Stand-in for the DevExpress WPF 13.1 server-mode source (DevExpress.Xpf.Core.ServerMode): the key and the rows
+// a grid binds to; the stand-in queries nothing, so its rows stay empty.
+namespace DevExpress.Xpf.Core.ServerMode
+{
+    public partial class WcfInstantFeedbackDataSource
+    {
+        public string KeyExpression { get; set; }
+
+        public object Data
+        {
+            get { return new object[0]; }
+        }
+    }
+}
