@@ -547,6 +547,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public string UOM { get { return _UOM; } set { SetProperty(ref _UOM, value, "UOM"); } }
 
+        private bool? _UOMdecimal;
+        [DataMember]
+        public bool? UOMdecimal { get { return _UOMdecimal; } set { SetProperty(ref _UOMdecimal, value, "UOMdecimal"); } }
+
         private int _UOMId;
         [DataMember]
         public int UOMId { get { return _UOMId; } set { SetProperty(ref _UOMId, value, "UOMId"); } }

@@ -727,7 +727,7 @@ namespace MasterModule.ViewModels
                             obj.IsValid = false;
                             commonStatic.MessageBoxInformation("Please enter \"Ex-Godown Price\".");
 
-                            SetFocusedGridColumn("ExGogownPrice");
+                            SetFocusedGridColumn("ExGodownPrice");
 
                             return;
                         }

@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress WPF 13.1 server-mode source (DevExpress.Xpf.Core.ServerMode): the key and the rows
-// a grid binds to; the stand-in queries nothing, so its rows stay empty.
+// Stand-in for DevExpress WPF 13.1: the server-mode source (DevExpress.Xpf.Core.ServerMode), its key and the rows
+// a grid binds to (the stand-in queries nothing, so its rows stay empty), and the grid view's HiddenEditor event.
 namespace DevExpress.Xpf.Core.ServerMode
 {
     public partial class WcfInstantFeedbackDataSource
@@ -10,5 +10,13 @@ namespace DevExpress.Xpf.Core.ServerMode
         {
             get { return new object[0]; }
         }
+    }
+}
+
+namespace DevExpress.Xpf.Grid
+{
+    public abstract partial class DataViewBase
+    {
+        public event System.EventHandler<EditorEventArgs> HiddenEditor;
     }
 }

@@ -1,6 +1,8 @@
 // Replacement for the back-end WCF service: the operations of the commodity, rate, rebate, unit, opening stock,
 // bank and gas screens (SupplyA), with the fair price shops, godowns and commodity categories no screen creates.
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Common.SmartePDSService;
 
@@ -181,16 +183,26 @@ namespace SmartePDSService
 
         #region UOM and conversions
 
+        /// <summary>The units with ZZLinkRecord set to the number of conversions listed under each.</summary>
+        private ObservableCollection<dbmlUOM> UOMWithLinkCount(IEnumerable<dbmlUOM> rows)
+        {
+            foreach (dbmlUOM objdbmlUOMRow in rows)
+            {
+                objdbmlUOMRow.ZZLinkRecord = UOMConversion.Rows.Count(c => c.FromUOMId == objdbmlUOMRow.UOMId);
+            }
+            return List(rows);
+        }
+
         public returndbmlUOM UOMGetAll()
         {
-            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = UOM.All() };
+            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = UOMWithLinkCount(UOM.Rows) };
         }
 
         /// <summary>Answers the stored unit alone: the screen adds it to its list.</summary>
         public returndbmlUOM UOMInsert(dbmlUOM objdbmlUOM)
         {
             UOM.Insert(objdbmlUOM);
-            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = List(new[] { objdbmlUOM }) };
+            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = UOMWithLinkCount(new[] { objdbmlUOM }) };
         }
 
         public returndbmlUOM UOMEdit(dbmlUOM objdbmlUOM)
@@ -199,7 +211,7 @@ namespace SmartePDSService
             {
                 return new returndbmlUOM { objdbmlStatus = Fail("The unit no longer exists.") };
             }
-            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = List(new[] { objdbmlUOM }) };
+            return new returndbmlUOM { objdbmlStatus = Ok(), objdbmlUOM = UOMWithLinkCount(new[] { objdbmlUOM }) };
         }
 
         public returndbmlUOM UOMDelete(int uomId)

@@ -87,7 +87,7 @@ namespace MasterModule.Tests
             Assert.Contains(new CommodityWCFAgent().CommodityCategoryGetAll().objdbmlCommodityCategory, c => c.SchemeTypeId == 3);
         }
 
-        /// <summary>A conversion lists under its from-unit and keeps its to-unit from being deleted.</summary>
+        /// <summary>A conversion lists under its from-unit, which counts it, and keeps its to-unit from being deleted.</summary>
         [Fact]
         public void UOMConversionListsByUOMAndHoldsItsUnits()
         {
@@ -96,6 +96,7 @@ namespace MasterModule.Tests
             dbmlUOMConversion conversion = new dbmlUOMConversion { FromUOMId = intQtlId, ToUOMId = intKgId, ConversionFactor = 100, ConversionTypePropId = 108 };
             int intConversionId = ServiceFixture.Call<UOMConversionInsertCompletedEventArgs>(cb => Agent.UOMConversionInsert(conversion, cb)).Result.objdbmlUOMConversion.Single().UomConversionId;
             Assert.Contains(ServiceFixture.Call<UOMConversionGetByUOMIdCompletedEventArgs>(cb => Agent.UOMConversionGetByUOMId(intQtlId, cb)).Result.objdbmlUOMConversion, c => c.UomConversionId == intConversionId);
+            Assert.Equal(1, ServiceFixture.Call<UOMGetAllCompletedEventArgs>(cb => Agent.UOMGetAll(cb)).Result.objdbmlUOM.Single(u => u.UOMId == intQtlId).ZZLinkRecord);
 
             Assert.Contains("REFERENCE constraint", ServiceFixture.Call<UOMDeleteCompletedEventArgs>(cb => Agent.UOMDelete(intKgId, cb)).Result.objdbmlStatus.Status);
             Assert.Equal(1, ServiceFixture.Call<UOMConversionDeleteCompletedEventArgs>(cb => Agent.UOMConversionDelete(intConversionId, cb)).Result.objdbmlStatus.StatusId);
