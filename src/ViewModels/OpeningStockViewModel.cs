@@ -331,8 +331,7 @@ namespace MasterModule.ViewModels
                 if (obj != null)
                 {
                     // The validated row is stored in rowGodownOpening before any check. Delete
-                    // later uses this field, so the last row to pass through validation is the one
-                    // that gets deleted, even if the save was declined.
+                    // later uses this field, which the grid's focused row also sets.
                     rowGodownOpening = (Common.SmartePDSService.dbmlGodownOpening)obj.Row;
                     // Validation and saving only run after Add or Edit has set AllowGridEdit. A
                     // row that is validated without that flag is never sent to the service, but
@@ -568,9 +567,9 @@ namespace MasterModule.ViewModels
                 {
                     if (propGrd != null && propGrd.View != null)
                     {
-                        if (propGrd.CurrentColumn == propGrd.Columns["AreaCode"])
+                        if (propGrd.CurrentColumn == propGrd.Columns["UOMId"])
                         {
-                            // The edit is committed only when Return is pressed on the AreaCode
+                            // The edit is committed only when Return is pressed on the UOMId
                             // column of the last visible row.
                             if (propGrd.View.FocusedRowHandle == propGrd.VisibleRowCount - 1)
                             {
