@@ -51,16 +51,6 @@ namespace SmartePDSService
             return ids;
         }
 
-        private static returndbmlStatus StatusWithKey(int intId)
-        {
-            return new returndbmlStatus { objdbmlStatus = Ok(), objPKTable = new dbmlPKTable { PKTableId = intId } };
-        }
-
-        private static returndbmlStatus StatusFail(dbmlStatus objdbmlStatus)
-        {
-            return new returndbmlStatus { objdbmlStatus = objdbmlStatus };
-        }
-
         #region District
 
         public returndbmlDistrict DistrictGetAll()
@@ -143,7 +133,7 @@ namespace SmartePDSService
             SeedGeography();
             if (!Tehsil.Update(objdbmlTehsil))
             {
-                return StatusFail(Fail("The tehsil no longer exists."));
+                return StatusOnly(Fail("The tehsil no longer exists."));
             }
             return StatusWithKey(objdbmlTehsil.TehsilId);
         }
@@ -160,11 +150,11 @@ namespace SmartePDSService
                 : null;
             if (strTable != null)
             {
-                return StatusFail(Referenced(strTable));
+                return StatusOnly(Referenced(strTable));
             }
             if (!Tehsil.Delete(tehsilId))
             {
-                return StatusFail(Fail("The tehsil no longer exists."));
+                return StatusOnly(Fail("The tehsil no longer exists."));
             }
             return StatusWithKey(tehsilId);
         }
@@ -351,7 +341,7 @@ namespace SmartePDSService
         {
             if (!Address.Update(objdbmlAddress))
             {
-                return StatusFail(Fail("The address no longer exists."));
+                return StatusOnly(Fail("The address no longer exists."));
             }
             return StatusWithKey(objdbmlAddress.AddressId);
         }
@@ -375,7 +365,7 @@ namespace SmartePDSService
         {
             if (!DRDA.Update(objdbmlDRDA))
             {
-                return StatusFail(Fail("The DRDA row no longer exists."));
+                return StatusOnly(Fail("The DRDA row no longer exists."));
             }
             return StatusWithKey(objdbmlDRDA.DRDAId);
         }
@@ -384,7 +374,7 @@ namespace SmartePDSService
         {
             if (!DRDA.Delete(drdaId))
             {
-                return StatusFail(Fail("The DRDA row no longer exists."));
+                return StatusOnly(Fail("The DRDA row no longer exists."));
             }
             return StatusWithKey(drdaId);
         }

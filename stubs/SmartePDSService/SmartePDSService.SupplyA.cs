@@ -42,16 +42,6 @@ namespace SmartePDSService
             CommodityCategory.Seed(new dbmlCommodityCategory { CategoryId = 4, Category = "Annapurna", SchemeTypeId = 3 });
         }
 
-        private static returndbmlStatus StatusWithKey(int intId)
-        {
-            return new returndbmlStatus { objdbmlStatus = Ok(), objPKTable = new dbmlPKTable { PKTableId = intId } };
-        }
-
-        private static returndbmlStatus StatusOnly(dbmlStatus objdbmlStatus)
-        {
-            return new returndbmlStatus { objdbmlStatus = objdbmlStatus };
-        }
-
         #region Commodity
 
         public returndbmlCommodity CommodityGetAll()

@@ -34,6 +34,17 @@ namespace SmartePDSService
             return Fail("The DELETE statement conflicted with the REFERENCE constraint on table " + table + ".");
         }
 
+        /// <summary>Success, with the id of the row just stored, which the screens write back into the row.</summary>
+        private static returndbmlStatus StatusWithKey(int intId)
+        {
+            return new returndbmlStatus { objdbmlStatus = Ok(), objPKTable = new dbmlPKTable { PKTableId = intId } };
+        }
+
+        private static returndbmlStatus StatusOnly(dbmlStatus objdbmlStatus)
+        {
+            return new returndbmlStatus { objdbmlStatus = objdbmlStatus };
+        }
+
         private static ObservableCollection<T> List<T>(IEnumerable<T> rows)
         {
             return new ObservableCollection<T>(rows);
