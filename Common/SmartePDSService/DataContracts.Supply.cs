@@ -256,6 +256,10 @@ namespace Common.SmartePDSService
         [DataMember]
         public int EquipementRateId { get { return _EquipementRateId; } set { SetProperty(ref _EquipementRateId, value, "EquipementRateId"); } }
 
+        private decimal? _Rate;
+        [DataMember]
+        public decimal? Rate { get { return _Rate; } set { SetProperty(ref _Rate, value, "Rate"); } }
+
         private DateTime? _WefDate;
         [DataMember]
         public DateTime? WefDate { get { return _WefDate; } set { SetProperty(ref _WefDate, value, "WefDate"); } }
