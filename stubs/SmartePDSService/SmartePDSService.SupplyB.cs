@@ -1,5 +1,5 @@
 // Replacement for the back-end WCF service: the operations of the SupplyB screens (equipment tree and rates,
-// equipment links to business processes).
+// equipment links to business processes, distribution matrix, receipt jumping).
 using System.Collections.Generic;
 using System.Linq;
 using Common.SmartePDSService;
@@ -17,6 +17,9 @@ namespace SmartePDSService
         }
 
         private readonly Table<BPEquipementLinkRow> BPEquipementLink = new Table<BPEquipementLinkRow>("BPEquipementLinkId");
+        private readonly Table<dbmlDistributionMatrix> DistributionMatrix = new Table<dbmlDistributionMatrix>("DistributionMatrixId");
+        private readonly Table<dbmlWMReceiptJumping> WMReceiptJumping = new Table<dbmlWMReceiptJumping>("WMReceiptJumpingId");
+        private readonly Table<dbmlWMReceiptJumpingDetail> WMReceiptJumpingDetail = new Table<dbmlWMReceiptJumpingDetail>("WMReceiptJumpingDetailId");
 
         #region Equipment tree
 
@@ -158,6 +161,101 @@ namespace SmartePDSService
                 BPEquipementLink.Delete(link.BPEquipementLinkId);
             }
             return new returndbmlStatus { objdbmlStatus = Ok() };
+        }
+
+        #endregion
+
+        #region Distribution matrix
+
+        public returndbmlDistributionMatrix DistributionMatrixGetAll()
+        {
+            return new returndbmlDistributionMatrix { objdbmlStatus = Ok(), objdbmlDistributionMatrix = DistributionMatrix.All() };
+        }
+
+        public returndbmlDistributionMatrix DistributionMatrixInsert(dbmlDistributionMatrix objdbmlDistributionMatrix)
+        {
+            DistributionMatrix.Insert(objdbmlDistributionMatrix);
+            return DistributionMatrixGetAll();
+        }
+
+        public returndbmlDistributionMatrix DistributionMatrixEdit(dbmlDistributionMatrix objdbmlDistributionMatrix)
+        {
+            if (!DistributionMatrix.Update(objdbmlDistributionMatrix))
+            {
+                return new returndbmlDistributionMatrix { objdbmlStatus = Fail("The distribution matrix row no longer exists.") };
+            }
+            return DistributionMatrixGetAll();
+        }
+
+        public returndbmlDistributionMatrix DistributionMatrixDelete(int distributionMatrixId)
+        {
+            if (!DistributionMatrix.Delete(distributionMatrixId))
+            {
+                return new returndbmlDistributionMatrix { objdbmlStatus = Fail("The distribution matrix row no longer exists.") };
+            }
+            return DistributionMatrixGetAll();
+        }
+
+        #endregion
+
+        #region Receipt jumping
+
+        /// <summary>Every receipt jumping with the receipts of each.</summary>
+        public returndbmlWMReceiptJumping WMReceiptJumpingGetAll()
+        {
+            return new returndbmlWMReceiptJumping { objdbmlStatus = Ok(), objdbmlWMReceiptJumping = WMReceiptJumping.All(), objdbmlWMReceiptJumpingDetail = WMReceiptJumpingDetail.All() };
+        }
+
+        /// <summary>Stores the first header of the given and its receipts; answers the header's new id in objPKTable.</summary>
+        public returndbmlStatus WMReceiptJumpingInsert(returndbmlWMReceiptJumping objreturndbmlWMReceiptJumping)
+        {
+            int intWMReceiptJumpingId = WMReceiptJumping.Insert(objreturndbmlWMReceiptJumping.objdbmlWMReceiptJumping.First());
+            InsertWMReceiptJumpingDetails(intWMReceiptJumpingId, objreturndbmlWMReceiptJumping);
+            return new returndbmlStatus { objdbmlStatus = Ok(), objPKTable = new dbmlPKTable { PKTableId = intWMReceiptJumpingId } };
+        }
+
+        /// <summary>Replaces the header and the whole set of its receipts.</summary>
+        public returndbmlStatus WMReceiptJumpingEdit(returndbmlWMReceiptJumping objreturndbmlWMReceiptJumping)
+        {
+            dbmlWMReceiptJumping header = objreturndbmlWMReceiptJumping.objdbmlWMReceiptJumping.First();
+            if (!WMReceiptJumping.Update(header))
+            {
+                return new returndbmlStatus { objdbmlStatus = Fail("The receipt jumping no longer exists.") };
+            }
+            DeleteWMReceiptJumpingDetails(header.WMReceiptJumpingId);
+            InsertWMReceiptJumpingDetails(header.WMReceiptJumpingId, objreturndbmlWMReceiptJumping);
+            return new returndbmlStatus { objdbmlStatus = Ok(), objPKTable = new dbmlPKTable { PKTableId = header.WMReceiptJumpingId } };
+        }
+
+        public returndbmlStatus WMReceiptJumpingDelete(int wmReceiptJumpingId)
+        {
+            if (!WMReceiptJumping.Delete(wmReceiptJumpingId))
+            {
+                return new returndbmlStatus { objdbmlStatus = Fail("The receipt jumping no longer exists.") };
+            }
+            DeleteWMReceiptJumpingDetails(wmReceiptJumpingId);
+            return new returndbmlStatus { objdbmlStatus = Ok() };
+        }
+
+        private void InsertWMReceiptJumpingDetails(int intWMReceiptJumpingId, returndbmlWMReceiptJumping objreturndbmlWMReceiptJumping)
+        {
+            if (objreturndbmlWMReceiptJumping.objdbmlWMReceiptJumpingDetail == null)
+            {
+                return;
+            }
+            foreach (dbmlWMReceiptJumpingDetail detail in objreturndbmlWMReceiptJumping.objdbmlWMReceiptJumpingDetail)
+            {
+                detail.WMReceiptJumpingId = intWMReceiptJumpingId;
+                WMReceiptJumpingDetail.Insert(detail);
+            }
+        }
+
+        private void DeleteWMReceiptJumpingDetails(int intWMReceiptJumpingId)
+        {
+            foreach (dbmlWMReceiptJumpingDetail detail in WMReceiptJumpingDetail.Where(d => d.WMReceiptJumpingId == intWMReceiptJumpingId))
+            {
+                WMReceiptJumpingDetail.Delete(detail.WMReceiptJumpingDetailId);
+            }
         }
 
         #endregion

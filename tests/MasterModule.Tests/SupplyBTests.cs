@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Common;
 using Common.ServiceAgent.MasterWCFAgent;
@@ -92,6 +93,50 @@ namespace MasterModule.Tests
             links = ServiceFixture.Call<BPEquipementLinkGetByBPIdCompletedEventArgs>(cb => Agent.BPEquipementLinkGetByBPId(process.BusinessProcessId, cb)).Result;
             Assert.DoesNotContain(links.objdbmlBPEquipementLink, l => l.EquipementId == group.EquipementId);
             Assert.NotEqual(1, Agent.BPEquipementLinkDelete(process.BusinessProcessId, group.EquipementId).objdbmlStatus.StatusId);
+        }
+
+        /// <summary>DistributionMatrixView: a scheme given a category, its category changed, then deleted, after which it no longer lists.</summary>
+        [Fact]
+        public void DistributionMatrixInsertEditDelete()
+        {
+            dbmlSchemeCategory category = ServiceFixture.Call<SchemeCategoryGetAllCompletedEventArgs>(cb => Agent.SchemeCategoryGetAll(cb)).Result.objdbmlSchemeCategory.First();
+            dbmlDistributionMatrix row = new dbmlDistributionMatrix { Scheme = "Annapurna", SchemeCategoryId = category.SchemeCategoryId, UpdateId = 1 };
+            returndbmlDistributionMatrix inserted = ServiceFixture.Call<DistributionMatrixInsertCompletedEventArgs>(cb => Agent.DistributionMatrixInsert(row, cb)).Result;
+            dbmlDistributionMatrix stored = inserted.objdbmlDistributionMatrix.Single(m => m.Scheme == "Annapurna");
+
+            stored.SchemeCategoryId = category.SchemeCategoryId + 1;
+            returndbmlDistributionMatrix edited = ServiceFixture.Call<DistributionMatrixEditCompletedEventArgs>(cb => Agent.DistributionMatrixEdit(stored, cb)).Result;
+            Assert.Equal(category.SchemeCategoryId + 1, edited.objdbmlDistributionMatrix.Single(m => m.DistributionMatrixId == stored.DistributionMatrixId).SchemeCategoryId);
+
+            ServiceFixture.Call<DistributionMatrixDeleteCompletedEventArgs>(cb => Agent.DistributionMatrixDelete(stored.DistributionMatrixId, cb));
+            returndbmlDistributionMatrix listed = ServiceFixture.Call<DistributionMatrixGetAllCompletedEventArgs>(cb => Agent.DistributionMatrixGetAll(cb)).Result;
+            Assert.DoesNotContain(listed.objdbmlDistributionMatrix, m => m.DistributionMatrixId == stored.DistributionMatrixId);
+        }
+
+        /// <summary>WMReceiptJumpingView: a godown's receipt jumping saved with its receipts, found by the search, edited, deleted with its receipts.</summary>
+        [Fact]
+        public void ReceiptJumpingSaveSearchEditDelete()
+        {
+            returndbmlWMReceiptJumping document = new returndbmlWMReceiptJumping
+            {
+                objdbmlWMReceiptJumping = new ObservableCollection<dbmlWMReceiptJumping> { new dbmlWMReceiptJumping { JumpingDate = DateTime.Today, GodownCode = "GD-07", CreateId = 1, UpdateId = 1 } },
+                objdbmlWMReceiptJumpingDetail = new ObservableCollection<dbmlWMReceiptJumpingDetail> { new dbmlWMReceiptJumpingDetail { ReceiptNo = "R-101" }, new dbmlWMReceiptJumpingDetail { ReceiptNo = "R-102" } }
+            };
+            int intWMReceiptJumpingId = Agent.WMReceiptJumpingInsert(document).objPKTable.PKTableId;
+            returndbmlWMReceiptJumping found = ServiceFixture.Call<WMReceiptJumpingGetAllCompletedEventArgs>(cb => Agent.WMReceiptJumpingGetAll(cb)).Result;
+            Assert.Equal("GD-07", found.objdbmlWMReceiptJumping.Single(j => j.WMReceiptJumpingId == intWMReceiptJumpingId).GodownCode);
+            Assert.Equal(2, found.objdbmlWMReceiptJumpingDetail.Count(d => d.WMReceiptJumpingId == intWMReceiptJumpingId));
+
+            document.objdbmlWMReceiptJumping[0].WMReceiptJumpingId = intWMReceiptJumpingId;
+            document.objdbmlWMReceiptJumpingDetail.RemoveAt(1);
+            Assert.Equal(1, Agent.WMReceiptJumpingEdit(document).objdbmlStatus.StatusId);
+            found = ServiceFixture.Call<WMReceiptJumpingGetAllCompletedEventArgs>(cb => Agent.WMReceiptJumpingGetAll(cb)).Result;
+            Assert.Equal("R-101", found.objdbmlWMReceiptJumpingDetail.Single(d => d.WMReceiptJumpingId == intWMReceiptJumpingId).ReceiptNo);
+
+            Assert.Equal(1, Agent.WMReceiptJumpingDelete(intWMReceiptJumpingId).objdbmlStatus.StatusId);
+            found = ServiceFixture.Call<WMReceiptJumpingGetAllCompletedEventArgs>(cb => Agent.WMReceiptJumpingGetAll(cb)).Result;
+            Assert.DoesNotContain(found.objdbmlWMReceiptJumping, j => j.WMReceiptJumpingId == intWMReceiptJumpingId);
+            Assert.DoesNotContain(found.objdbmlWMReceiptJumpingDetail, d => d.WMReceiptJumpingId == intWMReceiptJumpingId);
         }
     }
 }
