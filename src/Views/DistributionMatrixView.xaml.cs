@@ -88,8 +88,8 @@ namespace MasterModule.Views
         #region PowerTeam & PowerSummery Event
 
         /// <summary>
-        /// The category cell template's MouseEnter in the XAML names this handler, so it must exist
-        /// for the XAML to compile.
+        /// The MouseEnter of the category lookup's popup grid in the XAML names this handler, so it
+        /// must exist for the XAML to compile.
         /// </summary>
         private void PART_GridControl_MouseEnterWorkFlow(object sender, MouseEventArgs e)
         {
