@@ -82,6 +82,11 @@ namespace Shell
             if (viewModel != null)
             {
                 viewModel.OnNavigatedTo(Context(chosen));
+                // Several view models create their commands in OnNavigatedTo without raising a change for
+                // them: setting the DataContext again makes the view's bindings read them.
+                object dataContext = view.DataContext;
+                view.DataContext = null;
+                view.DataContext = dataContext;
             }
         }
 

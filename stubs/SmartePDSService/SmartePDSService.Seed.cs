@@ -1,6 +1,7 @@
 // Replacement for the back-end WCF service: the reference rows the client cannot create, under the ids that
 // CommonHardCodeFunctions hands out.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Common;
@@ -39,6 +40,14 @@ namespace SmartePDSService
             "DistributorCompanyToFPSLinkView", "DistributionMatrixView", "WMReceiptJumpingView"
         };
 
+        /// <summary>Screens whose view models test their business process id against a fixed number.</summary>
+        private static readonly Dictionary<string, int> FixedBPIds = new Dictionary<string, int>
+        {
+            { "DefineDDOOfficesView", 1143 },
+            { "ContractorSchoolLinkView", 1144 },
+            { "DefineICDSContractorView", 1148 }
+        };
+
         private void Seed()
         {
             State.Seed(new dbmlState { StateId = CommonHardCodeFunctions.GetStateId(), State = "Sample State", StateHindi = "नमूना राज्य" });
@@ -61,25 +70,28 @@ namespace SmartePDSService
             foreach (string strViewName in ScreenViewNames)
             {
                 int intParentId = SupplyViewNames.Contains(strViewName) ? CommonHardCodeFunctions.GetParentBPId() : MastersMenuBPId;
-                SeedBusinessProcess(intBPId++, Title(strViewName), strViewName, intParentId);
+                int intFixedId;
+                SeedBusinessProcess(FixedBPIds.TryGetValue(strViewName, out intFixedId) ? intFixedId : intBPId, Title(strViewName), strViewName, intParentId);
+                intBPId++;
             }
             SeedBusinessProcess(CommonHardCodeFunctions.GetMasterCollectionBPId(), "Master Collection", "MasterCollectionView", MastersMenuBPId);
             SeedBusinessProcess(CommonHardCodeFunctions.GetMediumMasterCollectionBPId(), "School Medium", "MasterCollectionView", MastersMenuBPId);
             SeedBusinessProcess(CommonHardCodeFunctions.GetOccupationTypeId(), "Occupation", "MasterCollectionView", MastersMenuBPId);
             SeedBusinessProcess(CommonHardCodeFunctions.GetAgainstSurrenderBPId(), "Contractor School Link Against Surrender", "MDMContractorSchoolLinkView", MastersMenuBPId);
 
-            SeedSchemeCategory(1, "APL");
-            SeedSchemeCategory(2, "BPL");
-            SeedSchemeCategory(3, "AAY");
+            SeedSchemeCategory(1, "APL", 114);
+            SeedSchemeCategory(2, "BPL", 115);
+            SeedSchemeCategory(3, "AAY", 116);
 
             Designation.Seed(new dbmlDesignation { DesignationId = CommonHardCodeFunctions.GetDesignationId(), DesignationCode = "DSO", DesignationName = "District Supply Officer", DbId = 1, UpdateId = 1, UpdateDate = DateTime.Today });
             UserGroup.Seed(new dbmlUserGroup { UserGroupId = 1, GroupName = "Administrator", LevelNo = 1, SrNo = 1 });
             User.Seed(new dbmlUser { UserId = 1, UserName = "Administrator", LoginId = "admin", Password = "Admin@123", UserGroupId = 1 });
         }
 
-        private void SeedSchemeCategory(int intSchemeCategoryId, string strSchemeCategory)
+        /// <summary>A scheme category and its rate category, one of the properties of type 57.</summary>
+        private void SeedSchemeCategory(int intSchemeCategoryId, string strSchemeCategory, int intRateCategoryId)
         {
-            SchemeCategory.Seed(new dbmlSchemeCategory { SchemeCategoryId = intSchemeCategoryId, SchemeCategory = strSchemeCategory, RateCategoryId = intSchemeCategoryId });
+            SchemeCategory.Seed(new dbmlSchemeCategory { SchemeCategoryId = intSchemeCategoryId, SchemeCategory = strSchemeCategory, RateCategoryId = intRateCategoryId });
         }
 
         private void SeedPropertyType(int intPropertyTypeId, string strPropertyType, int[] propertyIds, string[] properties)
