@@ -80,5 +80,12 @@ namespace DevExpress.Xpf.Core.ServerMode
 {
     public partial class WcfInstantFeedbackDataSource : FrameworkElement
     {
+
+        public string KeyExpression { get; set; }
+
+        public object Data
+        {
+            get { return new object[0]; }
+        }
     }
 }

@@ -38,6 +38,15 @@ namespace DevExpress.Xpf.Editors
         public event EventHandler<EditValueChangedEventArgs> EditValueChanged;
 
         public event EventHandler<ValidationEventArgs> Validate;
+
+        public static readonly DependencyProperty DisplayFormatStringProperty =
+            DependencyProperty.Register("DisplayFormatString", typeof(string), typeof(BaseEdit), new PropertyMetadata(null));
+
+        public string DisplayFormatString
+        {
+            get { return (string)GetValue(DisplayFormatStringProperty); }
+            set { SetValue(DisplayFormatStringProperty, value); }
+        }
     }
 
     public partial class TextEdit : BaseEdit
@@ -114,6 +123,34 @@ namespace DevExpress.Xpf.Editors
             get { return GetValue(ItemsSourceProperty); }
             set { SetValue(ItemsSourceProperty, value); }
         }
+
+        public static readonly DependencyProperty DisplayMemberProperty =
+            DependencyProperty.Register("DisplayMember", typeof(string), typeof(ListBoxEdit), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty ValueMemberProperty =
+            DependencyProperty.Register("ValueMember", typeof(string), typeof(ListBoxEdit), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty StyleSettingsProperty =
+            DependencyProperty.Register("StyleSettings", typeof(BaseListBoxEditStyleSettings), typeof(ListBoxEdit), new PropertyMetadata(null));
+
+        public string DisplayMember
+        {
+            get { return (string)GetValue(DisplayMemberProperty); }
+            set { SetValue(DisplayMemberProperty, value); }
+        }
+
+        public string ValueMember
+        {
+            get { return (string)GetValue(ValueMemberProperty); }
+            set { SetValue(ValueMemberProperty, value); }
+        }
+
+        /// <summary>With CheckedListBoxEditStyleSettings the items are check boxes and EditValue is the list of ticked values.</summary>
+        public BaseListBoxEditStyleSettings StyleSettings
+        {
+            get { return (BaseListBoxEditStyleSettings)GetValue(StyleSettingsProperty); }
+            set { SetValue(StyleSettingsProperty, value); }
+        }
     }
 
     public partial class EditValueChangedEventArgs : RoutedEventArgs
@@ -140,6 +177,14 @@ namespace DevExpress.Xpf.Editors
         public bool IsValid { get; set; }
         public object ErrorContent { get; set; }
         public DevExpress.XtraEditors.DXErrorProvider.ErrorType ErrorType { get; set; }
+    }
+
+    public partial class BaseListBoxEditStyleSettings : DependencyObject
+    {
+    }
+
+    public partial class CheckedListBoxEditStyleSettings : BaseListBoxEditStyleSettings
+    {
     }
 }
 
@@ -279,5 +324,7 @@ namespace DevExpress.Xpf.Grid.LookUp
             get { return (ControlTemplate)GetValue(PopupContentTemplateProperty); }
             set { SetValue(PopupContentTemplateProperty, value); }
         }
+
+        public event System.Windows.Input.MouseEventHandler MouseEnter;
     }
 }

@@ -170,6 +170,25 @@ namespace DevExpress.Xpf.Grid
             System.Reflection.PropertyInfo property = row.GetType().GetProperty(fieldName);
             return property == null ? null : property.GetValue(row, null);
         }
+
+        private readonly ObservableCollection<object> selectedItems = new ObservableCollection<object>();
+
+        /// <summary>The selected rows.</summary>
+        public IList SelectedItems
+        {
+            get { return selectedItems; }
+        }
+
+        /// <summary>With the stand-in's single selection, the selected rows are the focused row of the view.</summary>
+        internal void SelectFocusedRow()
+        {
+            SelectedItems.Clear();
+            object row = GetFocusedRow();
+            if (row != null)
+            {
+                SelectedItems.Add(row);
+            }
+        }
     }
 
     public partial class GridControl : DataControlBase
@@ -207,6 +226,16 @@ namespace DevExpress.Xpf.Grid
             {
                 view.Owner = (DataControlBase)d;
             }
+        }
+
+        public static readonly DependencyProperty AutoPopulateColumnsProperty =
+            DependencyProperty.Register("AutoPopulateColumns", typeof(bool), typeof(GridControl), new PropertyMetadata(false));
+
+        /// <summary>Columns made from the row type's properties, for rows whose type is built at run time.</summary>
+        public bool AutoPopulateColumns
+        {
+            get { return (bool)GetValue(AutoPopulateColumnsProperty); }
+            set { SetValue(AutoPopulateColumnsProperty, value); }
         }
     }
 
@@ -321,6 +350,8 @@ namespace DevExpress.Xpf.Grid
         public event EventHandler<FocusedRowChangedEventArgs> FocusedRowChanged;
 
         public event EventHandler<EditorEventArgs> ShownEditor;
+
+        public event EventHandler<EditorEventArgs> HiddenEditor;
     }
 
     public enum GridViewNavigationStyle
@@ -342,6 +373,25 @@ namespace DevExpress.Xpf.Grid
     public partial class TableView : GridViewBase
     {
         public void BestFitColumns()
+        {
+        }
+
+        static TableView()
+        {
+            FocusedRowHandleProperty.OverrideMetadata(typeof(TableView), new PropertyMetadata(DataControlBase.InvalidRowHandle, OnFocusedRowHandleChanged));
+        }
+
+        /// <summary>The grid's selection follows the focused row.</summary>
+        private static void OnFocusedRowHandleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            TableView view = (TableView)d;
+            if (view.Owner != null)
+            {
+                view.Owner.SelectFocusedRow();
+            }
+        }
+
+        public void ExportToXlsx(string filePath)
         {
         }
     }
@@ -423,6 +473,8 @@ namespace DevExpress.Xpf.Grid
         public void ExpandNode(int rowHandle)
         {
         }
+
+        public event EventHandler<TreeListNodeValidationEventArgs> ValidateNode;
     }
 
     public partial class FocusedRowChangedEventArgs : RoutedEventArgs
@@ -517,5 +569,17 @@ namespace DevExpress.Xpf.Grid
         {
             get { return (DataViewBase)base.Source; }
         }
+    }
+
+    public partial class TreeListNodeValidationEventArgs : RoutedEventArgs
+    {
+        public TreeListNodeValidationEventArgs(object row)
+        {
+            Row = row;
+            IsValid = true;
+        }
+
+        public object Row { get; private set; }
+        public bool IsValid { get; set; }
     }
 }
