@@ -39,7 +39,6 @@ namespace SmartePDSService
         private readonly Table<dbmlMastersCollection> MastersCollection = new Table<dbmlMastersCollection>("MastersCollectionId");
         private readonly Table<dbmlMDMContractor> MDMContractor = new Table<dbmlMDMContractor>("MDMContractorId");
         private readonly Table<dbmlMDMContractorSchoolLink> MDMContractorSchoolLink = new Table<dbmlMDMContractorSchoolLink>("MDMContractorSchoolLinkId");
-        private readonly Table<dbmlMDMContractorSchoolLinkDetail> MDMContractorSchoolLinkDetail = new Table<dbmlMDMContractorSchoolLinkDetail>("MDMContractorSchoolLinkDetailId");
         private readonly Table<dbmlMDMDDO> MDMDDO = new Table<dbmlMDMDDO>("MDMDDOId");
         private readonly Table<dbmlMDMDDOContractorLink> MDMDDOContractorLink = new Table<dbmlMDMDDOContractorLink>("MDMDDOContractorLinkId");
         private readonly Table<dbmlMDMSchool> MDMSchool = new Table<dbmlMDMSchool>("MDMSchoolId");
