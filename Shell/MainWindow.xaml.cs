@@ -75,7 +75,10 @@ namespace Shell
             if (confirming != null && confirming.GetType().GetProperty("NavigationInteractionRequest") != null)
             {
                 IInteractionRequest request = (IInteractionRequest)confirming.GetType().GetProperty("NavigationInteractionRequest").GetValue(confirming, null);
-                request.Raised += OnInteractionRequested;
+                if (request != null)
+                {
+                    request.Raised += OnInteractionRequested;
+                }
             }
 
             INavigationAware viewModel = view.DataContext as INavigationAware;

@@ -148,9 +148,6 @@ namespace Common.SmartePDSService
         returndbmlGodownOpening GodownOpeningEdit(dbmlGodownOpening objdbmlGodownOpening);
 
         [OperationContract]
-        returndbmlGodownOpening GodownOpeningGetAll();
-
-        [OperationContract]
         returndbmlGodownOpening GodownOpeningGetByGodownId(int godownId);
 
         [OperationContract]

@@ -680,8 +680,9 @@ namespace MasterModule.ViewModels
             try
             {
                 #region oncmdRefresh
-                if (objdbmlSchemeCategoryRow != null)
+                if (objdbmlSchemeCategoryRow != null && objdbmlSchemeCategoryRow.RateCategoryId.HasValue)
                 {
+                    Agent.CommodityRateGetByRateCategoryId(objdbmlSchemeCategoryRow.RateCategoryId.Value, CommodityRateGetByRateCategoryIdCompleted);
                 }
                 #endregion
             }

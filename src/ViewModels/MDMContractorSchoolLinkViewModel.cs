@@ -890,39 +890,46 @@ namespace MasterModule.ViewModels
                 objdbmlMDMContractorSchoolLinkDetailList = objreturndbmlMDMContractorSchoolLink.objdbmlMDMContractorSchoolLinkDetail;
                 
 
-                // Uncheck list
-
-                if (objdbmlLinkDetailViewList.Count > 0)
+                // The schools of the link's office are loaded first; the stored ones are ticked
+                // once they have arrived.
+                Agent.MDMSchoolGetByDDOId(objdbmlMDMContractorSchoolLinkRow.MDMDDOId, (sender, e) =>
                 {
-                    // Every tick is cleared before the stored ones are applied, so ticks from a
-                    // previously shown record never carry over. All of this is skipped when the
-                    // school grid is empty, and in that case no list snapshot is taken either.
-                    foreach (dbmlMDMContractorSchoolLinkDetailView item in objdbmlLinkDetailViewList)
-                    {
-                        item.ZZSelect = false;
-                    }
+                    MDMSchoolGetByDDOIdCompleted(sender, e);
 
-                    // Check List
+                    // Uncheck list
 
-                    if (objdbmlMDMContractorSchoolLinkDetailList != null && objdbmlMDMContractorSchoolLinkDetailList.Count > 0)
+                    if (objdbmlLinkDetailViewList.Count > 0)
                     {
-                        foreach (var Item in objdbmlMDMContractorSchoolLinkDetailList)
+                        // Every tick is cleared before the stored ones are applied, so ticks from a
+                        // previously shown record never carry over. All of this is skipped when the
+                        // school grid is empty, and in that case no list snapshot is taken either.
+                        foreach (dbmlMDMContractorSchoolLinkDetailView item in objdbmlLinkDetailViewList)
                         {
-                            // Each school row whose MDMSchoolId equals a detail's
-                            // MDMContractorSchoolLinkDetailId is ticked. A duplicate detail only
-                            // ticks the same row again, and a detail with no matching school row
-                            // is ignored.
-                            foreach (dbmlMDMContractorSchoolLinkDetailView item in objdbmlLinkDetailViewList.Where(r => r.MDMSchoolId == Item.MDMContractorSchoolLinkDetailId))
+                            item.ZZSelect = false;
+                        }
+
+                        // Check List
+
+                        if (objdbmlMDMContractorSchoolLinkDetailList != null && objdbmlMDMContractorSchoolLinkDetailList.Count > 0)
+                        {
+                            foreach (var Item in objdbmlMDMContractorSchoolLinkDetailList)
                             {
-                                item.ZZSelect = true;
+                                // Each school row whose MDMSchoolId equals a detail's
+                                // MDMContractorSchoolLinkDetailId is ticked. A duplicate detail only
+                                // ticks the same row again, and a detail with no matching school row
+                                // is ignored.
+                                foreach (dbmlMDMContractorSchoolLinkDetailView item in objdbmlLinkDetailViewList.Where(r => r.MDMSchoolId == Item.MDMContractorSchoolLinkDetailId))
+                                {
+                                    item.ZZSelect = true;
+                                }
                             }
                         }
-                    }
                     
-                    // The snapshot is taken after the ticks are applied, so cancelling an edit
-                    // brings back the saved selection rather than a blank one.
-                    GeneralColl<dbmlMDMContractorSchoolLinkDetailView>.CopyCollection(objdbmlLinkDetailViewList,objdbmlGlobalLinkDetailViewList);
-                }
+                        // The snapshot is taken after the ticks are applied, so cancelling an edit
+                        // brings back the saved selection rather than a blank one.
+                        GeneralColl<dbmlMDMContractorSchoolLinkDetailView>.CopyCollection(objdbmlLinkDetailViewList,objdbmlGlobalLinkDetailViewList);
+                    }
+                });
                 isBusy = false;
             }
             catch (Exception ex)

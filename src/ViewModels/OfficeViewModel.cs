@@ -1281,6 +1281,7 @@ namespace MasterModule.ViewModels
                 returndbmlOffice returndbmlOffice = e.Result;
                 if (returndbmlOffice.objdbmlStatus.StatusId == 1)
                 {
+                    this.ListOfficeGetAll = returndbmlOffice.objdbmlOffice;
                 }
                 else
                 {

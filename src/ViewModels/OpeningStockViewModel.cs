@@ -561,7 +561,7 @@ namespace MasterModule.ViewModels
                     bbtnAdd = false;
                     bbtnEdit = false;
                     AllowGridEdit = false;
-                    Agent.GodownOpeningGetAll();
+                    Refresh();
                 }
                 if (obj.Key == Key.Return)
                 {

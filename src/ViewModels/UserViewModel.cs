@@ -149,6 +149,7 @@ namespace MasterModule.ViewModels
         public ICommand cmdEdit { get; private set; }
         public ICommand cmdSave { get; private set; }
         public ICommand cmdCancel { get; private set; }
+        public ICommand cmdRefresh { get; private set; }
         public RelayCommand<FocusedRowChangedEventArgs> cmdFocusedRowChanged { get; private set; }
         #endregion
 
@@ -177,6 +178,7 @@ namespace MasterModule.ViewModels
             cmdEdit = new DelegateCommand<object>(oncmdEdit);
             cmdSave = new DelegateCommand<object>(oncmdSave);
             cmdCancel = new DelegateCommand<object>(oncmdCancel);
+            cmdRefresh = new DelegateCommand<object>(oncmdRefresh);
             cmdFocusedRowChanged = new RelayCommand<FocusedRowChangedEventArgs>(oncmdFocusedRowChanged);
 
             Agent.UserGroupGetAll(UserGroupGetAllCompleted);
@@ -367,6 +369,18 @@ namespace MasterModule.ViewModels
                 ShowSelectedUser();
                 EnableDisableControl(false);
                 SetFocus("btnAdd");
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+            }
+        }
+
+        private void oncmdRefresh(object obj)
+        {
+            try
+            {
+                Agent.UserGetAll(UserGetAllCompleted);
             }
             catch (Exception ex)
             {

@@ -1,6 +1,8 @@
 using System;
 using System.Reflection;
+using System.Windows;
 using System.Windows.Controls;
+using Common;
 using GalaSoft.MvvmLight.Messaging;
 using MasterModule.ViewModels;
 
@@ -37,6 +39,18 @@ namespace MasterModule.Views
             catch (Exception ex)
             {
                 Common.ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+            }
+        }
+
+        private void btnExport_Click(object sender, RoutedEventArgs e)
+        {
+            if (grdSqlQueryResultView != null && grdSqlQueryResult.ItemsSource != null)
+            {
+                string ExportStatus = new libraryClass().exportToXlsGrid(this.grdSqlQueryResultView);
+                if (ExportStatus != "Done")
+                {
+                    commonStatic.MessageBoxError(ExportStatus);
+                }
             }
         }
         #endregion

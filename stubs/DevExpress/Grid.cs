@@ -101,7 +101,7 @@ namespace DevExpress.Xpf.Grid
         public const int AutoFilterRowHandle = int.MinValue + 2;
 
         public static readonly DependencyProperty ItemsSourceProperty =
-            DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null));
+            DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnItemsSourceChanged));
 
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase), new PropertyMetadata(null));
@@ -116,6 +116,15 @@ namespace DevExpress.Xpf.Grid
         {
             get { return GetValue(SelectedItemProperty); }
             set { SetValue(SelectedItemProperty, value); }
+        }
+
+        private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            GridControl grid = d as GridControl;
+            if (grid != null && grid.AutoPopulateColumns)
+            {
+                grid.columns.Clear();
+            }
         }
 
         public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
@@ -196,16 +205,27 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty ViewProperty =
             DependencyProperty.Register("View", typeof(DataViewBase), typeof(GridControl), new PropertyMetadata(null, OnViewChanged));
 
-        private readonly GridColumnCollection columns = new GridColumnCollection();
+        internal readonly GridColumnCollection columns = new GridColumnCollection();
 
         public GridControl()
         {
             View = new TableView();
         }
 
+        /// <summary>With AutoPopulateColumns, a column for each property of the first row's type, made when first asked for.</summary>
         public GridColumnCollection Columns
         {
-            get { return columns; }
+            get
+            {
+                if (AutoPopulateColumns && columns.Count == 0 && VisibleRowCount > 0)
+                {
+                    foreach (System.Reflection.PropertyInfo property in GetRow(0).GetType().GetProperties())
+                    {
+                        columns.Add(new GridColumn { FieldName = property.Name });
+                    }
+                }
+                return columns;
+            }
         }
 
         public DataViewBase View

@@ -263,11 +263,6 @@ namespace SmartePDSService
             return new returndbmlGodown { objdbmlStatus = Ok(), objdbmlGodown = Godown.All() };
         }
 
-        public returndbmlGodownOpening GodownOpeningGetAll()
-        {
-            return new returndbmlGodownOpening { Status = Ok(), listGodownOpening = GodownOpening.All() };
-        }
-
         public returndbmlGodownOpening GodownOpeningGetByGodownId(int godownId)
         {
             return new returndbmlGodownOpening { Status = Ok(), listGodownOpening = GodownOpening.Where(g => g.GodownId == godownId) };

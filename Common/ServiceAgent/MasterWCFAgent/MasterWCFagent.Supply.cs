@@ -52,7 +52,6 @@ namespace Common.ServiceAgent.MasterWCFAgent
         void GodownGetAll(EventHandler<GodownGetAllCompletedEventArgs> callback);
         returndbmlGodownOpening GodownOpeningDelete(int godownOpeningId, int godownId);
         returndbmlGodownOpening GodownOpeningEdit(dbmlGodownOpening objdbmlGodownOpening);
-        returndbmlGodownOpening GodownOpeningGetAll();
         returndbmlGodownOpening GodownOpeningGetByGodownId(int godownId);
         returndbmlGodownOpening GodownOpeningInsert(dbmlGodownOpening objdbmlGodownOpening);
         void UOMConversionDelete(int uomConversionId, EventHandler<UOMConversionDeleteCompletedEventArgs> callback);
@@ -295,11 +294,6 @@ namespace Common.ServiceAgent.MasterWCFAgent
         public returndbmlGodownOpening GodownOpeningEdit(dbmlGodownOpening objdbmlGodownOpening)
         {
             return ServiceCall.Sync(service => service.GodownOpeningEdit(objdbmlGodownOpening));
-        }
-
-        public returndbmlGodownOpening GodownOpeningGetAll()
-        {
-            return ServiceCall.Sync(service => service.GodownOpeningGetAll());
         }
 
         public returndbmlGodownOpening GodownOpeningGetByGodownId(int godownId)
