@@ -176,11 +176,11 @@ namespace MasterModule.ViewModels
             get { return _intDistrictId; }
             set
             {
+                if (_intDistrictId != value) intTehsilId = 0;
                 _intDistrictId = value;
                 this.RaisePropertyChanged("intDistrictId");
                 // Every assignment reloads the tehsil list, even if the value is unchanged.
-                // intTehsilId is not reset here, so it keeps its old value until the tehsil lookup
-                // changes it.
+                // intTehsilId is reset when the district changes, until the tehsil lookup sets it.
                 Agent.TehsilGetByDistrictId(intDistrictId, TehsilGetByDistrictIdCompleted);
             }
         }
@@ -888,11 +888,11 @@ namespace MasterModule.ViewModels
             ObservableCollection<dbmlArea> FltItem;
             try
             {
-                // The typed code is upper-cased, but each stored code is compared as it is. The
+                // The typed code and each stored code are compared ignoring case. The
                 // row with the same AreaId as the row being validated is skipped, so an edited row
                 // never counts as a duplicate of itself.
                 FltItem = new ObservableCollection<dbmlArea>(from t in objListAreaGetByTehsilId
-                                                             where t.AreaCode == strCode.ToUpper() && !(t.AreaId == dbmlAreaRow.AreaId)
+                                                             where string.Equals(t.AreaCode, strCode, StringComparison.OrdinalIgnoreCase) && !(t.AreaId == dbmlAreaRow.AreaId)
                                                              select t);
 
                 if(FltItem !=null && FltItem.Count >0 )
