@@ -304,14 +304,14 @@ namespace MasterModule.ViewModels
         }
 
         /// <summary>
-        /// Returns true when another bank in the list has the same name, ignoring case. The focused
+        /// Returns true when another bank in the list has the same name, ignoring case. The validated
         /// bank is excluded by its BankId. An exception is reported and counts as no duplicate.
         /// </summary>
-        bool BankNameDuplicacy(string strCode)
+        bool BankNameDuplicacy(string strCode, int intBankId)
         {
             try
             {
-               var uu= objdbmlBankList.Where(t => t.Bank.ToUpper() == strCode.ToUpper() && t.BankId != objdbmlBankRow.BankId);
+               var uu= objdbmlBankList.Where(t => t.Bank.ToUpper() == strCode.ToUpper() && t.BankId != intBankId);
                 ObservableCollection<dbmlBank> lst = new ObservableCollection<dbmlBank>(uu);
                 if (lst != null && lst.Count > 0)
                 {
@@ -689,7 +689,7 @@ namespace MasterModule.ViewModels
                     dbmlBank selectedItem = (dbmlBank)obj.Row;
                     if (selectedItem != null)
                     {
-                        if (objdbmlBankRow.Bank == null)
+                        if (selectedItem.Bank == null || selectedItem.Bank == string.Empty)
                         {
                             obj.IsValid = false;
                             commonStatic.MessageBoxInformation("Please enter \"Bank Name\".");
@@ -700,7 +700,7 @@ namespace MasterModule.ViewModels
                         selectedItem.CreateDate = DateTime.Now;
                         selectedItem.UpdateId = SecurityInfoClient.UserId;
                         selectedItem.UpdateDate = DateTime.Now;
-                        if (BankNameDuplicacy(selectedItem.Bank))
+                        if (BankNameDuplicacy(selectedItem.Bank, selectedItem.BankId))
                         {
                             obj.IsValid = false;
                             return;
