@@ -849,16 +849,23 @@ namespace MasterModule.ViewModels
 
         void CategoryGetAll()
         {
-            // Categories are limited to the scheme types returned by
-            // CommonHardCodeFunctions.GetTPDSSchemeType.
-            returndbmlCommodityCategory _returndbmlCommodityCategory = Agent.CommodityCategoryGetBySchemeTypeIdsInList(CommonHardCodeFunctions.GetTPDSSchemeType());
-            if (_returndbmlCommodityCategory != null && _returndbmlCommodityCategory.objdbmlStatus.StatusId == 1)
+            try
             {
-                this.objdbmlSchemeCategoryView = _returndbmlCommodityCategory.objdbmlSchemeCategoryView;
+                // Categories are limited to the scheme types returned by
+                // CommonHardCodeFunctions.GetTPDSSchemeType.
+                returndbmlCommodityCategory _returndbmlCommodityCategory = Agent.CommodityCategoryGetBySchemeTypeIdsInList(CommonHardCodeFunctions.GetTPDSSchemeType());
+                if (_returndbmlCommodityCategory != null && _returndbmlCommodityCategory.objdbmlStatus.StatusId == 1)
+                {
+                    this.objdbmlSchemeCategoryView = _returndbmlCommodityCategory.objdbmlSchemeCategoryView;
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(_returndbmlCommodityCategory.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                commonStatic.MessageBoxError(_returndbmlCommodityCategory.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
 
