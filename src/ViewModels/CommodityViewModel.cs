@@ -392,7 +392,7 @@ namespace MasterModule.ViewModels
                             {
 
                                 row.CreateId = SecurityInfoClient.UserId;
-                                row.CreateDate = DateTime.Now.AddDays(-2);
+                                row.CreateDate = DateTime.Now;
                                 row.RecordMode = 1;
 
                                 // The callback has no reference to the row, so it reads the row
@@ -403,7 +403,7 @@ namespace MasterModule.ViewModels
                             }
                             else
                             {
-                                CommodityRefresh(null, false, false, false, false);
+                                GeneralColl<dbmlCommodity>.CopyCollection(objdbmlGlobalCommodityList, objdbmlCommodityList);
                             }
 
 
