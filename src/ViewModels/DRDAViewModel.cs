@@ -229,6 +229,11 @@ namespace MasterModule.ViewModels
             set { _intRowHandle = value; }
         }
 
+        /// <summary>
+        /// DRDAId of the row last sent for delete. RefreshDRDA removes this id after the delete succeeds.
+        /// </summary>
+        int _intDeleteDRDAId = 0;
+
 
         bool _isBusy = false;
         public bool isBusy
@@ -379,9 +384,9 @@ namespace MasterModule.ViewModels
 
                     if (blnDelete)
                     {
-                        // Matches on the id of the current rowDRDA. ToList is needed because
+                        // Matches on the id of the row sent for delete. ToList is needed because
                         // removing items while enumerating the live Where query would throw.
-                        List<dbmlDRDA> tmplist = objListGlobaldbmlDRDAGetAll.Where(item1 => item1.DRDAId == rowDRDA.DRDAId).ToList();
+                        List<dbmlDRDA> tmplist = objListGlobaldbmlDRDAGetAll.Where(item1 => item1.DRDAId == _intDeleteDRDAId).ToList();
                         foreach (dbmlDRDA row1 in tmplist)
                         {
                             objListGlobaldbmlDRDAGetAll.Remove(row1);
@@ -507,6 +512,7 @@ namespace MasterModule.ViewModels
                         int intDRDARow = ogRow.DRDAId;
                         if (commonStatic.MessageBoxConfirmation("Do you want to Delete") == MessageBoxResult.Yes)
                         {
+                            _intDeleteDRDAId = intDRDARow;
                             Agent.DRDADelete(intDRDARow, DRDADeleteCompleted);
                             intRowHandle = intRowHandle - 1;
                         }
