@@ -366,7 +366,7 @@ namespace MasterModule.ViewModels
                         MessengerExtensions.Send<String>(Messenger.Default, "txtCode", "DefineContractorsView");
                         break;
                     // Edit keeps the loaded row without clearing it, so Cancel can restore from
-                    // the snapshot taken at load time.
+                    // the snapshot taken at load or save time.
                     case "Edit":
                         IsAdd = false;
                         IsEdit = true;
@@ -466,6 +466,8 @@ namespace MasterModule.ViewModels
                                         commonStatic.MessageBoxInformation("Data Saved Successfully!");
                                         isBusy = false;
                                         ButtonEnableDisable(true, true, true, true, false, false, true);
+                                        GeneralColl<dbmlMDMContractor>.CopyObject(objdbmlMDMContractorRow, objGlobaldbmlMDMContractorRow);
+                                        GeneralColl<dbmlAddress>.CopyObject(objucPresentAddress.objdbmlAddressRow, objdbmlAddressRowTemp);
                                     }
                                     else
                                     {
@@ -572,16 +574,24 @@ namespace MasterModule.ViewModels
         /// </summary>
         private void MDMContractorGetByMDMContractorIdCompleted(object sender, MDMContractorGetByMDMContractorIdCompletedEventArgs e)
         {
-            returndbmlMDMContractor objTemp = e.Result;
-            if (objTemp != null && objTemp.objdbmlStatus.StatusId == 1)
+            try
             {
-                objreturndbmlMDMContractor = objTemp;
-                SetSearchedDocument();
+                returndbmlMDMContractor objTemp = e.Result;
+                if (objTemp != null && objTemp.objdbmlStatus.StatusId == 1)
+                {
+                    objreturndbmlMDMContractor = objTemp;
+                    SetSearchedDocument();
+                }
+                else
+                {
+                    isBusy = false;
+                    commonStatic.MessageBoxError(objTemp.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
                 isBusy = false;
-                commonStatic.MessageBoxError(objTemp.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         /// <summary>
