@@ -336,6 +336,8 @@ namespace MasterModule.ViewModels
                                             IsEdit = false;
                                             objucPresentAddress.EnabledControl = false;
                                             commonStatic.MessageBoxInformation("Data Saved Successfully!");
+                                            GeneralColl<dbmlICDSOffice>.CopyObject(objdbmlICDSOfficeRow, objGlobaldbmlICDSOfficeRow);
+                                            GeneralColl<dbmlAddress>.CopyObject(objucPresentAddress.objdbmlAddressRow, objdbmlAddressRowTemp);
                                             isBusy = false;
                                             // A saved edit returns to view mode with a record
                                             // loaded, so Edit, Delete and the rest are enabled
@@ -371,7 +373,7 @@ namespace MasterModule.ViewModels
                                 EnableControl = false;
                                 objucPresentAddress.EnabledControl = false;
                                 // Edit works on the live rows, so Cancel undoes changes by copying
-                                // the snapshots taken at load back in.
+                                // the snapshots taken at load or save back in.
                                 GeneralColl<dbmlICDSOffice>.CopyObject(objGlobaldbmlICDSOfficeRow, objdbmlICDSOfficeRow);
                                 GeneralColl<dbmlAddress>.CopyObject(objdbmlAddressRowTemp, objucPresentAddress.objdbmlAddressRow);
                                 ButtonEnableDisable(true, true, true, true, false, false, true);
@@ -747,7 +749,7 @@ namespace MasterModule.ViewModels
             else
             {
                 isBusy = false;
-                commonStatic.MessageBoxError(objSearchreturndbmlICDSOffice.objdbmlStatus.Status);
+                commonStatic.MessageBoxError(objSearchreturndbmlICDSOffice != null ? objSearchreturndbmlICDSOffice.objdbmlStatus.Status : "Record not found");
             }
         }
         /// <summary>
