@@ -428,6 +428,8 @@ namespace MasterModule.ViewModels
                                         this.IsEdit = false;
                                         objucPresentAddress.EnabledControl = false;
                                         commonStatic.MessageBoxInformation("Data Saved Successfully!");
+                                        GeneralColl<Common.SmartePDSService.dbmlMDMSchool>.CopyObject(this.objdbmlMDMSchoolRow, objGlobaldbmlMDMSchoolRow);
+                                        GeneralColl<Common.SmartePDSService.dbmlAddress>.CopyObject(objucPresentAddress.objdbmlAddressRow, objdbmlAddressRowTemp);
                                         isBusy = false;
                                         this.ButtonEnableDisable(true, true, true, true, false, false, true);
                                     }
@@ -462,7 +464,7 @@ namespace MasterModule.ViewModels
                             IsEdit = false;
                             this.EnableControl = false;
                             objucPresentAddress.EnabledControl = false;
-                            // Restores the snapshots taken when the record was loaded. The values
+                            // Restores the snapshots taken when the record was loaded or saved. The values
                             // are copied into the bound objects themselves, not swapped for new
                             // ones.
                             GeneralColl<Common.SmartePDSService.dbmlMDMSchool>.CopyObject(objGlobaldbmlMDMSchoolRow, objdbmlMDMSchoolRow);
@@ -798,16 +800,24 @@ namespace MasterModule.ViewModels
         /// </summary>
         private void MDMSchoolGetByMDMSchoolIdCompleted(object sender, Common.SmartePDSService.MDMSchoolGetByMDMSchoolIdCompletedEventArgs e)
         {
-            Common.SmartePDSService.returndbmlMDMSchool objreturndbmlTemp = e.Result;
-            if (objreturndbmlTemp != null && objreturndbmlTemp.objdbmlStatus.StatusId == 1)
+            try
             {
-                objreturndbmlMDMSchool = objreturndbmlTemp;
-                this.SetSearchedDocument();
+                Common.SmartePDSService.returndbmlMDMSchool objreturndbmlTemp = e.Result;
+                if (objreturndbmlTemp != null && objreturndbmlTemp.objdbmlStatus.StatusId == 1)
+                {
+                    objreturndbmlMDMSchool = objreturndbmlTemp;
+                    this.SetSearchedDocument();
+                }
+                else
+                {
+                    isBusy = false;
+                    commonStatic.MessageBoxError(objreturndbmlTemp.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
                 isBusy = false;
-                commonStatic.MessageBoxError(objreturndbmlTemp.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         private void MDMSchoolGetAllCompleted(object sender, Common.SmartePDSService.MDMSchoolGetAllCompletedEventArgs e)
