@@ -127,8 +127,13 @@ namespace MasterModule.ViewModels
             }
             set
             {
+                bool changed = _objdbmlBussineProcessRow != value;
                 _objdbmlBussineProcessRow = value;
                 RaisePropertyChanged("objdbmlBussineProcessRow");
+                if (changed && value != null && objdbmlEquipementList != null)
+                {
+                    Agent.BPEquipementLinkGetByBPId(value.BusinessProcessId, BPEquipementLinkGetByBPIdCompleted);
+                }
             }
         }
         private dbmlEquipementTree _objdbmlEquipementTreeRow;
@@ -504,8 +509,8 @@ namespace MasterModule.ViewModels
         }
 
         /// <summary>
-        /// Double-clicking a process loads its links. Selecting it alone does not change the linked
-        /// grid.
+        /// Double-clicking a process loads its links. Selecting a different process also loads
+        /// its links once the equipment list is available.
         /// </summary>
         private void oncmdMouseDoubleClickBussProcess(object obj)
         {
