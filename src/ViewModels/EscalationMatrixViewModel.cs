@@ -370,7 +370,14 @@ namespace MasterModule.ViewModels
                 if (blnAdd)
                 {
                      // Only the first row of the reply is appended.
-                     listGlobalEscalationMatrix.Add(objreturndbmlEscalationMatrix.objdbmlEscalationMatrix.FirstOrDefault());
+                     dbmlEscalationMatrix dbmlSaved = objreturndbmlEscalationMatrix.objdbmlEscalationMatrix.FirstOrDefault();
+                     listGlobalEscalationMatrix.Add(dbmlSaved);
+                     // The grid's unsaved row is replaced by the saved one so it carries the new id.
+                     dbmlEscalationMatrix dbmlNewRow = listEscalationMatrix.Where(it => it.EscalationId == 0).LastOrDefault();
+                     if (dbmlNewRow != null && dbmlSaved != null)
+                     {
+                         listEscalationMatrix[listEscalationMatrix.IndexOf(dbmlNewRow)] = dbmlSaved;
+                     }
                 }
                 if (blnEdit)
                 {
