@@ -778,7 +778,7 @@ namespace MasterModule.ViewModels
 
                     if (objGasCompanyEdit != null)
                     {
-                        if (objdbmlGasCompanyRow.GasCompany == null)
+                        if (string.IsNullOrEmpty(objGasCompanyEdit.GasCompany))
                         {
                             obj.IsValid = false;
                             commonStatic.MessageBoxInformation("Please enter \"Gas Company Name\".");
