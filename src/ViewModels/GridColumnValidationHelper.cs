@@ -85,9 +85,8 @@ namespace MasterModule.ViewModels
             string str = value as string;
             if (str == null && value != null)
             {
-                // Non-string values go through Int32 parsing of their text, so a value that is not
-                // a whole number within Int32 range throws here instead of failing validation.
-                str = System.Convert.ToInt32(value.ToString()).ToString();
+                // Non-string values are checked through their text form.
+                str = System.Convert.ToString(value, cultureInfo);
             }
             // Null, empty and whitespace-only text are all rejected.
             if (string.IsNullOrWhiteSpace(str))
