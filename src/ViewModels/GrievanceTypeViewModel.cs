@@ -616,18 +616,22 @@ namespace MasterModule.ViewModels
         /// </summary>
         void GrievanceGetByRaisedIdCompleted(object sender, GrievanceGetByRaisedIdCompletedEventArgs e)
         {
+            if (e.Error != null) { commonStatic.MessageBoxError(e.Error.Message); return; }
             Refresh(e.Result, false, false, false, true);
         }
         void GrievanceInsertCompleted(object sender, GrievanceInsertCompletedEventArgs e)
         {
+            if (e.Error != null) { commonStatic.MessageBoxError(e.Error.Message); return; }
             Refresh(e.Result, true, false, false, false);
         }
         void GrievanceEditCompleted(object sender, GrievanceEditCompletedEventArgs e)
         {
+            if (e.Error != null) { commonStatic.MessageBoxError(e.Error.Message); return; }
             Refresh(e.Result, false, true, false, false);
         }
         void GrievanceDeleteCompleted(object sender, GrievanceDeleteCompletedEventArgs e)
         {
+            if (e.Error != null) { commonStatic.MessageBoxError(e.Error.Message); return; }
             Refresh(e.Result, false, false, true, false);
         }
 
