@@ -154,7 +154,7 @@ namespace MasterModule.ViewModels
         public ObservableCollection<dbmlProperties> listProperties { get { return _objdbmlProperties; } set { _objdbmlProperties = value; } }
         #endregion
         /// <summary>
-        /// isBusy stays set until the properties reply succeeds or an exception is caught here.
+        /// isBusy stays set until the properties reply arrives or an exception is caught here.
         /// </summary>
         public HolidayViewModel(IDataService dataService, IEventAggregator eventAggregator, IRegionManager regionManager)
         {
@@ -262,7 +262,7 @@ namespace MasterModule.ViewModels
         #region OnGetComplete
         /// <summary>
         /// Stores the holiday properties that the radio button setters check. isBusy, set in the
-        /// constructor, is cleared here only on StatusId 1.
+        /// constructor, is cleared here whatever the reply.
         /// </summary>
         void PropertiesGetByPropertyTypeIdCompleted(object sender, PropertiesGetByPropertyTypeIdCompletedEventArgs e)
         {
@@ -280,6 +280,7 @@ namespace MasterModule.ViewModels
                 }
             }
             catch (Exception ex) { Common.ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodInfo.GetCurrentMethod().Name.ToString(), ex.Message.ToString()); }
+            finally { isBusy = false; }
         }
         #endregion
         #region CreateMonthYearList
@@ -307,10 +308,10 @@ namespace MasterModule.ViewModels
                 int StartLoopYear = StartYear;
                 for (; StartLoopYear <= EndYear; StartLoopYear++)
                 {
-                    // This inner loop runs only while StartMonth is 1, so each year contributes at
-                    // most its January entry. Afterwards StartMonth is 2 and is set back to 1 for
+                    // This inner loop runs from StartMonth to December, so each year contributes
+                    // one entry per month. Afterwards StartMonth is 13 and is set back to 1 for
                     // the next year.
-                    for (; StartMonth <= 1; StartMonth++)
+                    for (; StartMonth <= 12; StartMonth++)
                     {
                         objdbmlMonthYear = new dbmlMonthYear();
                         RunningMonthCount = Convert.ToInt32(Convert.ToInt32(RunningMonthCount) + 1);
@@ -327,7 +328,7 @@ namespace MasterModule.ViewModels
                             break;
                         }
                     }
-                    if (StartMonth == 2)
+                    if (StartMonth == 13)
                     {
                         StartMonth = 1;
                     }
