@@ -744,6 +744,9 @@ namespace MasterModule.ViewModels
                                         commonStatic.MessageBoxInformation("Data Saved Successfully!");
                                         isBusy = false;
                                         ButtonEnableDisable(true, true, true, true, false, false, true);
+
+                                        GeneralColl<dbmlMDMContractorSchoolLink>.CopyObject(objdbmlMDMContractorSchoolLinkRow, objdbmlGlobalMDMContractorSchoolLinkRow);
+                                        GeneralColl<dbmlMDMContractorSchoolLinkDetailView>.CopyCollection(objdbmlLinkDetailViewList, objdbmlGlobalLinkDetailViewList);
                                     }
                                     else
                                     {
@@ -782,7 +785,7 @@ namespace MasterModule.ViewModels
 
                             // CopyObject and CopyCollection copy their first argument into their
                             // second, as SetSearchedDocument uses them. Here the snapshots taken
-                            // when the record was loaded are written back over the edited row and
+                            // when the record was loaded or saved are written back over the edited row and
                             // ticks.
                             GeneralColl<dbmlMDMContractorSchoolLink>.CopyObject(objdbmlGlobalMDMContractorSchoolLinkRow, objdbmlMDMContractorSchoolLinkRow);
 
