@@ -329,7 +329,7 @@ namespace MasterModule.ViewModels
                         // ToList collects the matches first, because removing items from
                         // objGLobalListdbmlMastersCollection while the Where query is still
                         // enumerating it would throw on the changed collection.
-                        List<dbmlMastersCollection> listToDelete = objGLobalListdbmlMastersCollection.Where(item1 => item1.MastersCollectionId == this.dbmlMastersCollectionRow.MastersCollectionId).ToList();
+                        List<dbmlMastersCollection> listToDelete = objGLobalListdbmlMastersCollection.Where(item1 => item1.MastersCollectionId == _intDeletedRowId).ToList();
                         foreach (dbmlMastersCollection item2 in listToDelete)
                             objGLobalListdbmlMastersCollection.Remove(item2);
                     }
@@ -510,7 +510,7 @@ namespace MasterModule.ViewModels
                         int intRowId = dbmlMastersCollectionRow.MastersCollectionId;
                         if (Common.commonStatic.MessageBoxConfirmation("Do you want to Delete") == MessageBoxResult.Yes)
                         {
-                            Agent.MastersCollectionDelete(intRowId, intBusinessProcessId, MastersCollectionDeleteCompleted);
+                            Agent.MastersCollectionDelete(intRowId, intBusinessProcessId, (object s, MastersCollectionDeleteCompletedEventArgs e) => { _intDeletedRowId = intRowId; MastersCollectionDeleteCompleted(s, e); });
                             // This is lowered as soon as the request is sent, before its result
                             // arrives.
                             intRowHandle = intRowHandle - 1;
@@ -821,6 +821,7 @@ namespace MasterModule.ViewModels
                 ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, es.Message.ToString());
             }
         }
+        private int _intDeletedRowId;
         private bool _VisibleNumeric1 = false;
         public bool VisibleNumeric1
         {
