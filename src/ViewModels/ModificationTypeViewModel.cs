@@ -475,9 +475,9 @@ namespace MasterModule.ViewModels
 
                 if (blnDelete)
                 {
-                    // Removes every held link with the deleted ModificationTypeId, whatever its
-                    // BPId. The bound list is then rebuilt for the selected process only.
-                    List<dbmlBPModiTypeLinkView> stepsToRemove = this.objGlobaldbmlBPModiTypeLinkViewList.Where(item1 => item1.ModificationTypeId == this.objdbmlBPModiTypeLinkViewRow.ModificationTypeId).ToList();
+                    // Removes every held link with the deleted ModificationTypeId for the selected
+                    // process. The bound list is then rebuilt for the selected process only.
+                    List<dbmlBPModiTypeLinkView> stepsToRemove = this.objGlobaldbmlBPModiTypeLinkViewList.Where(item1 => item1.ModificationTypeId == this.objdbmlBPModiTypeLinkViewRow.ModificationTypeId && item1.BPId == objdbmlBussineProcessRow.BusinessProcessId).ToList();
                     foreach (dbmlBPModiTypeLinkView step in stepsToRemove)
                     {
                         this.objGlobaldbmlBPModiTypeLinkViewList.Remove(step);
