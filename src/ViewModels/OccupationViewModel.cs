@@ -57,6 +57,7 @@ namespace MasterModule.ViewModels
                 // The public setter lets another agent replace the one created here.
                 Agent = new Common.ServiceAgent.MasterWCFAgent.MasterWCFagent();
                 OnLoad();
+                isBusy = false;
             }
             catch (Exception ex)
             {
