@@ -968,7 +968,9 @@ namespace MasterModule.ViewModels
                     // Property ids are boxed into a new List<object>, so the selection holds the
                     // element type that oncmdEditValueChanged casts back with (int). For example,
                     // rights rows with PropertyId 3 and 7 become a selection of {3, 7}.
+                    UserRightsUpdated = false;
                     objUserRightsList = new List<object>(objdbmlUserRightsGetByBPIdWorkFlowIdUserGroupId.Select(r => (object)r.PropertyId));
+                    UserRightsUpdated = true;
                     // Both check lists share IsEnabledListBox, so whichever of this load and the
                     // element-link load succeeds first enables both.
                     IsEnabledListBox = true;
@@ -997,7 +999,9 @@ namespace MasterModule.ViewModels
                     // Element ids are boxed the same way; oncmdEditValueChangedLinkElement casts
                     // them back with (int). For example, links with ElementId 4 and 9 become {4,
                     // 9}.
+                    UserRightsUpdated = false;
                     objBPElementList = new List<object>(objBPWFElementLinkGetByBusinessProcessWorkFlowId.Select(re => (object)re.ElementId));
+                    UserRightsUpdated = true;
                     IsEnabledListBox = true;
                 }
             }
