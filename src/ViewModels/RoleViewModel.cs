@@ -132,6 +132,12 @@ namespace MasterModule.ViewModels
             get { return _objdbmlOfficeRow; }
             set
             {
+                if (_objdbmlOfficeRow != value && objdbmlUserGroupLink != null && objdbmlUserGroupLink.Count > 0)
+                {
+                    // The link grid listed users of the previous office; clearing it stops a
+                    // double-click delete from pairing those users with the new office.
+                    objdbmlUserGroupLink.Clear();
+                }
                 _objdbmlOfficeRow = value;
                 this.RaisePropertyChanged("objdbmlOfficeRow");
             }
@@ -484,8 +490,8 @@ namespace MasterModule.ViewModels
                         {
                             // Group and office come from the current selections, not from the link
                             // row, so the link grid must still list users of this same group and
-                            // office; the focus handler clears it on a group change for that
-                            // reason.
+                            // office; the focus handler and the office setter clear it on a group
+                            // or office change for that reason.
                             Agent.UserGroupLinkDelete(objdbmlUserGroupRow.UserGroupId, objdbmlOfficeRow.OfficeId, objdbmlUserGroupLinkRow.UserId, UserGroupLinkDeleteCompleted);
                             // Decremented as soon as the request is sent, before the service
                             // reports whether the delete succeeded.
