@@ -400,7 +400,6 @@ namespace MasterModule.ViewModels.SystemViewModels
                     // change notification, so the grid rebinds to it. Later refreshes fill this
                     // same instance.
                     objdbmlBPAddTypePropertyLinkViewList = objdreturndbmlBPModiTypeLinkView.objdbmlBPAddTypePropertyLinkView;
-                    GeneralColl<dbmlBPAddTypePropertyLinkView>.CopyCollection(objdbmlBPAddTypePropertyLinkViewList, objGlobaldbmlBPAddTypePropertyLinkViewList);
 
                     // The ToList snapshot is required: removing items from
                     // objGlobaldbmlBPAddTypePropertyLinkViewList while enumerating a live Where
@@ -527,7 +526,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                         // The ToList snapshot lets matching entries be removed from the cache
                         // while iterating. The id comes from the link row focused when the reply
                         // arrives.
-                        var item1 = objGlobaldbmlBPAddTypePropertyLinkViewList.Where(t => t.AddTypePropertyId == objdbmlBPAddTypePropertyLinkViewRow.AddTypePropertyId).ToList();
+                        var item1 = objGlobaldbmlBPAddTypePropertyLinkViewList.Where(t => t.AddTypePropertyId == objdbmlBPAddTypePropertyLinkViewRow.AddTypePropertyId && t.BPId == objdbmlBussineProcessRow.BusinessProcessId).ToList();
                         foreach (var item in item1)
                         {
                             objGlobaldbmlBPAddTypePropertyLinkViewList.Remove(item);
