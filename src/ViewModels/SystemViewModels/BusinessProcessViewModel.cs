@@ -592,7 +592,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                         ControlEnabled = false;
                         ParentLookUpEnabled = false;
                         ButtonEnableDisable(true, true, true, true, false, false);
-                        objDbmlBusinessProcessRow = new dbmlBusinessProcess();
+                        objDbmlBusinessProcessRow = (dbmlBusinessProcess)objTreeControl.View.FocusedRowData.Row;
                     }
                 }
                 else
@@ -678,7 +678,7 @@ namespace MasterModule.ViewModels.SystemViewModels
             }
         }
         /// <summary>
-        /// Returns the screen to browsing and replaces the form row with an empty one.
+        /// Returns the screen to browsing and makes the focused tree row the form row again.
         /// </summary>
         private void oncmdCancel(object obj)
         {
@@ -688,7 +688,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                 ControlEnabled = false;
                 ParentLookUpEnabled = false;
                 ButtonEnableDisable(true, true, true, true, false, false);
-                objDbmlBusinessProcessRow = new dbmlBusinessProcess();
+                objDbmlBusinessProcessRow = objTreeControl != null ? (dbmlBusinessProcess)objTreeControl.View.FocusedRowData.Row : new dbmlBusinessProcess();
             }
             catch (Exception ExceptionObj)
             {
