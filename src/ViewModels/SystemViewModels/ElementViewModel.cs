@@ -28,6 +28,7 @@ namespace MasterModule.ViewModels.SystemViewModels
         private readonly InteractionRequest<Confirmation> navigationInteractionRequest;
         BPElementDetailView objBPElementDetailView;
         bool blnAdd = false, blnEdit = false;
+        dbmlBPElement objInsertdbmlBPElementRow;
         private ObservableCollection<dbmlBusinessProcess> _objListdbmlBusinessProcess;
         public ObservableCollection<dbmlBusinessProcess> objListdbmlBusinessProcess { get { return _objListdbmlBusinessProcess; } set { _objListdbmlBusinessProcess = value; RaisePropertyChanged("objListdbmlBusinessProcess"); } }
 
@@ -253,8 +254,8 @@ namespace MasterModule.ViewModels.SystemViewModels
                     {
                         // The primary key is assigned only by the service, so the cached row gets
                         // its id here, after a successful insert.
-                        objdbmlBPElementRow.BPElementId = objReturndbml.objPKTable.PKTableId;
-                        objGloaldbmlBPElementList.Add(objdbmlBPElementRow);
+                        objInsertdbmlBPElementRow.BPElementId = objReturndbml.objPKTable.PKTableId;
+                        objGloaldbmlBPElementList.Add(objInsertdbmlBPElementRow);
                     }
                     if (blnEdit)
                     {
@@ -461,6 +462,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                         objdbmlBPElementRow.RecordMode = (byte)CommonStatic.RecordMode.Add;
                         if (commonStatic.MessageBoxConfirmation("Do you want to Save") == MessageBoxResult.Yes)
                         {
+                            objInsertdbmlBPElementRow = objdbmlBPElementRow;
                             Agent.BPElementInsert(objdbmlBPElementRow, BPElementInsertCompleted);
                         }
                         else
