@@ -314,9 +314,11 @@ namespace MasterModule.ViewModels.SystemViewModels
         }
         private void BusinessProcessGetAllCompleted(object sender, Common.SmartePDSService.BusinessProcessGetAllCompletedEventArgs e)
         {
+            try
+            {
             returndbmlBusinessProcess objreturndbmlBusinessProcess = e.Result;
-            // A StatusId of 1 is treated as success in every reply handled here. This handler has
-            // no catch of its own.
+            // A StatusId of 1 is treated as success in every reply handled here. Errors are
+            // reported through the catch below.
             if (objreturndbmlBusinessProcess.objdbmlStatus.StatusId == 1)
             {
                 objListdbmlBusinessProcess = objreturndbmlBusinessProcess.objdbmlBusinessProcess;
@@ -328,6 +330,11 @@ namespace MasterModule.ViewModels.SystemViewModels
                     objTreeControl.View.FocusedRowHandle = TreeFocusRowHandle;
                     objTreeControl.View.ExpandAllNodes();
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(System.Reflection.Assembly.GetExecutingAssembly().GetName().Name, System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
 
