@@ -60,6 +60,7 @@ namespace MasterModule.ViewModels
         private bool _bbtnAdd = false;
         private bool _bbtnEdit = false;
         private int _intRowHandle = 0;
+        private int _intDeleteTehsilId = 0;
         private bool _isBusy = false;
 
         GridControl _Propgrd;
@@ -536,6 +537,7 @@ namespace MasterModule.ViewModels
                     int id = result.TehsilId;
                     if (commonStatic.MessageBoxConfirmation("Do you want to Delete") == MessageBoxResult.Yes)
                     {
+                        _intDeleteTehsilId = id;
                         Agent.TehsilDelete(id, TehsilDeleteCompleted);
                         // Lowered as soon as the request is sent, before the server answers.
                         // Refresh subtracts one more when it places focus after the delete.
@@ -913,7 +915,7 @@ namespace MasterModule.ViewModels
                 // The row being edited is excluded by its TehsilId, so saving a row with its own
                 // unchanged code is not a duplicate. Only the currently loaded district is
                 // searched.
-                ObservableCollection<dbmlTehsil> objdbmlTehsil = new ObservableCollection<dbmlTehsil>(objListdbmlTehsilGetByDistrictId.Where(t => t.TehsilCode == strCode.ToUpper() && t.TehsilId != TehsilRow.TehsilId));
+                ObservableCollection<dbmlTehsil> objdbmlTehsil = new ObservableCollection<dbmlTehsil>(objListdbmlTehsilGetByDistrictId.Where(t => string.Equals(t.TehsilCode, strCode, StringComparison.CurrentCultureIgnoreCase) && t.TehsilId != TehsilRow.TehsilId));
                 if (objdbmlTehsil != null && objdbmlTehsil.Count > 0)
                 {
                     blnCode = true;
@@ -1007,9 +1009,9 @@ namespace MasterModule.ViewModels
                 }
                 if (blnDelete)
                 {
-                    // Uses the focused row, not GlobalTehsilRow. Every cached entry with that
-                    // TehsilId is removed.
-                    objList = GlobaldbmlTehsilList.Where(a => a.TehsilId == TehsilRow.TehsilId).ToList<dbmlTehsil>();
+                    // Uses the id of the row sent for deletion, not GlobalTehsilRow. Every cached
+                    // entry with that TehsilId is removed.
+                    objList = GlobaldbmlTehsilList.Where(a => a.TehsilId == _intDeleteTehsilId).ToList<dbmlTehsil>();
                     foreach (dbmlTehsil item in objList)
                     {
                         GlobaldbmlTehsilList.Remove(item);
