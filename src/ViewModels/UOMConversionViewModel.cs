@@ -280,10 +280,11 @@ namespace MasterModule.ViewModels
                 if (objReturndbml != null)
                 {
                     // Elsewhere only StatusId 1 is accepted as a good result. Here any other
-                    // status shows its text, but the requested list change still runs.
+                    // status shows its text, and the grid is only refilled from the global list.
                     if (objReturndbml.objdbmlStatus.StatusId != 1)
                     {
                         commonStatic.MessageBoxError(objReturndbml.objdbmlStatus.Status);
+                        blnAdd = false; blnEdit = false; blnDelete = false; blnRefresh = false;
                     }
                 }
                 if (blnAdd == true)
@@ -702,7 +703,7 @@ namespace MasterModule.ViewModels
 				            {
 					            if (commonStatic.MessageBoxConfirmation("Do you want to Insert") == MessageBoxResult.Yes)
 					            {
-						            item.CreateDate = DateTime.Now.AddDays(-2);
+						            item.CreateDate = DateTime.Now;
 						            item.CreateId = SecurityInfoClient.UserId;
     						
 						            Agent.UOMInsert(item, UOMInsertCompleted);
@@ -1022,7 +1023,7 @@ namespace MasterModule.ViewModels
 					            if (commonStatic.MessageBoxConfirmation("Do you want to Insert") == MessageBoxResult.Yes)
 					            {
 						            item.CreateId = SecurityInfoClient.UserId;
-						            item.CreateDate = DateTime.Now.AddDays(-2);
+						            item.CreateDate = DateTime.Now;
 						            Agent.UOMConversionInsert(item, UOMConversionInsertCompleted);
 					            }
 					            else
