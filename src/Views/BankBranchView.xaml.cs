@@ -21,9 +21,9 @@ namespace MasterModule.Views
         }
         private void grdBankView_InvalidRowException_1(object sender, DevExpress.Xpf.Grid.InvalidRowExceptionEventArgs e)
         {
-            // Ignore suppresses the grid's own error display, so the row stays invalid without a
+            // NoAction suppresses the grid's own error display, so the row stays invalid without a
             // message box.
-            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.Ignore;
+            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.NoAction;
             // When the bank name is empty, focus moves to the Bank column so the user can fill it
             // in.
             if (grdBank.GetFocusedRowCellValue("Bank") == null || grdBank.GetFocusedRowCellValue("Bank") == DBNull.Value)
@@ -34,7 +34,7 @@ namespace MasterModule.Views
         }
         private void grdBankBranchView_InvalidRowException_1(object sender, DevExpress.Xpf.Grid.InvalidRowExceptionEventArgs e)
         {
-            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.Ignore;
+            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.NoAction;
             // Checks run in column order; the first empty required cell, code before name,
             // receives focus.
             if (grdBankBranch.GetFocusedRowCellValue("BankBranchCode") == null || grdBankBranch.GetFocusedRowCellValue("BankBranchCode") == DBNull.Value)
