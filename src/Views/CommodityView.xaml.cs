@@ -29,7 +29,7 @@ namespace MasterModule.Views
         /// </summary>
         private void grdCommodityView_InvalidRowException(object sender, DevExpress.Xpf.Grid.InvalidRowExceptionEventArgs e)
         {
-            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.Ignore;
+            e.ExceptionMode = DevExpress.Xpf.Grid.ExceptionMode.NoAction;
 
             if (grdCommodity.GetFocusedRowCellValue("Commodity") == null || grdCommodity.GetFocusedRowCellValue("Commodity") == DBNull.Value)
             {

@@ -27,7 +27,7 @@ namespace MasterModule.Views
         {
             // Suppresses the default error message; focus is then moved to the empty required cell
             // instead.
-            e.ExceptionMode = ExceptionMode.Ignore;
+            e.ExceptionMode = ExceptionMode.NoAction;
             // Null and DBNull both count as missing, but an empty string does not, so such a row
             // gets no focus change.
             if (grdGasCompany.GetFocusedRowCellValue("GasCompany") == null || grdGasCompany.GetFocusedRowCellValue("GasCompany") == DBNull.Value)
@@ -36,7 +36,7 @@ namespace MasterModule.Views
 
         private void grdGasAgencyView_InvalidRowException(object sender, InvalidRowExceptionEventArgs e)
         {
-            e.ExceptionMode = ExceptionMode.Ignore;
+            e.ExceptionMode = ExceptionMode.NoAction;
             // GasAgencyCode is checked first, so when both fields are missing only the code cell
             // receives focus.
             if (grdGasAgency.GetFocusedRowCellValue("GasAgencyCode") == null || grdGasAgency.GetFocusedRowCellValue("GasAgencyCode") == DBNull.Value)
