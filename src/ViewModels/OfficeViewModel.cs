@@ -272,11 +272,12 @@ namespace MasterModule.ViewModels
             get { return this._intDistrictId; }
             set
             {
+                if (this._intDistrictId != value) intTehsilId = 0;
                 this._intDistrictId = value;
                 this.RaisePropertyChanged("intDistrictId");
 
                 // Every change, including a change to 0, reloads the tehsils for that district.
-                // intTehsilId is not reset and keeps its old value until another tehsil is picked.
+                // intTehsilId is reset when the district changes, until another tehsil is picked.
                 Agent.TehsilGetByDistrictId(intDistrictId, new EventHandler<TehsilGetByDistrictIdCompletedEventArgs>(TehsilGetByDistrictIdCompleted));
             }
         }

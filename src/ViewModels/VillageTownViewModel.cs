@@ -184,6 +184,7 @@ namespace MasterModule.ViewModels
             get { return _intDistrictId; }
             set
             {
+                if (_intDistrictId != value) intTehsilId = 0;
                 _intDistrictId = value;
                 RaisePropertyChanged(() => this.intDistrictId);
                 // Every assignment, including zero or the same value, sends a tehsil request for
