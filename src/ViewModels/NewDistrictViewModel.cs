@@ -388,7 +388,7 @@ namespace MasterModule.ViewModels
                 // The row being edited is excluded by its DistrictId, so saving an unchanged code
                 // does not count as a duplicate of itself. If the lookup throws, the error is
                 // shown and false is returned.
-                ObservableCollection<dbmlDistrict> objDuplicate = new ObservableCollection<dbmlDistrict>(objListdbmlDistrictGetAll.Where(t => t.DistrictCode == strCode.ToUpper() && t.DistrictId != dbmlDistrictRow.DistrictId));
+                ObservableCollection<dbmlDistrict> objDuplicate = new ObservableCollection<dbmlDistrict>(objListdbmlDistrictGetAll.Where(t => string.Equals(t.DistrictCode, strCode, StringComparison.OrdinalIgnoreCase) && t.DistrictId != dbmlDistrictRow.DistrictId));
 
                 if (objDuplicate != null && objDuplicate.Count > 0)
                 {

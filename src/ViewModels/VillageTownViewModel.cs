@@ -987,11 +987,11 @@ namespace MasterModule.ViewModels
             try
             {
                 ObservableCollection<dbmlVillageTown> lstDuplicate;
-                // The entered code is upper-cased but stored codes are compared as they are, so an
-                // entered "ab1" matches a stored "AB1". The row being validated is also in the
+                // The entered code and each stored code are compared ignoring case, so an
+                // entered "ab1" matches a stored "AB1" or "ab1". The row being validated is also in the
                 // list, and leaving out its own VillageTownId keeps it from matching itself.
                 lstDuplicate = new ObservableCollection<dbmlVillageTown>(objListVillageTownGetByTehsilId.Where
-                                                    (t => t.VillageTownCode == strCode.ToUpper() && t.VillageTownId != dbmlVillageTownRow.VillageTownId));
+                                                    (t => string.Equals(t.VillageTownCode, strCode, StringComparison.OrdinalIgnoreCase) && t.VillageTownId != dbmlVillageTownRow.VillageTownId));
 
                 if (!(lstDuplicate == null || lstDuplicate.Count <= 0))
                 {
