@@ -915,7 +915,7 @@ namespace MasterModule.ViewModels
                 // The row being edited is excluded by its TehsilId, so saving a row with its own
                 // unchanged code is not a duplicate. Only the currently loaded district is
                 // searched.
-                ObservableCollection<dbmlTehsil> objdbmlTehsil = new ObservableCollection<dbmlTehsil>(objListdbmlTehsilGetByDistrictId.Where(t => string.Equals(t.TehsilCode, strCode, StringComparison.CurrentCultureIgnoreCase) && t.TehsilId != TehsilRow.TehsilId));
+                ObservableCollection<dbmlTehsil> objdbmlTehsil = new ObservableCollection<dbmlTehsil>(objListdbmlTehsilGetByDistrictId.Where(t => string.Equals(t.TehsilCode, strCode, StringComparison.OrdinalIgnoreCase) && t.TehsilId != TehsilRow.TehsilId));
                 if (objdbmlTehsil != null && objdbmlTehsil.Count > 0)
                 {
                     blnCode = true;
