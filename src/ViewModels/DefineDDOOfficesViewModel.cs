@@ -670,6 +670,8 @@ namespace MasterModule.ViewModels
                                         IsEdit = false;
                                         objucPresentAddress.EnabledControl = false;
                                         commonStatic.MessageBoxInformation("Data Saved Successfully!");
+                                        GeneralColl<dbmlMDMDDO>.CopyObject(objdbmlMDMDDORow, objGlobaldbmlMDMDDORow);
+                                        GeneralColl<dbmlAddress>.CopyObject(objucPresentAddress.objdbmlAddressRow, objdbmlAddressRowTemp);
                                         isBusy = false;
                                         // After a successful edit the form is read-only again,
                                         // with Add, Edit, Delete, Search and Close enabled.
@@ -704,7 +706,7 @@ namespace MasterModule.ViewModels
                             EnableControl = false;
                             objucPresentAddress.EnabledControl = false;
                             // CopyObject takes the source first and the target second. The
-                            // snapshots taken at load time are copied back over the edited office
+                            // snapshots taken at load or save time are copied back over the edited office
                             // and address.
                             GeneralColl<dbmlMDMDDO>.CopyObject(objGlobaldbmlMDMDDORow, objdbmlMDMDDORow);
                             GeneralColl<dbmlAddress>.CopyObject(objdbmlAddressRowTemp, objucPresentAddress.objdbmlAddressRow);
@@ -1022,16 +1024,24 @@ namespace MasterModule.ViewModels
         #region [Events]
         void MDMDDOGetByMDMDDOIdCompleted(object sender, MDMDDOGetByMDMDDOIdCompletedEventArgs e)
         {
-            returndbmlMDMDDO objreturndbmlMDMDDO = e.Result;
-            if (objreturndbmlMDMDDO != null && objreturndbmlMDMDDO.objdbmlStatus.StatusId == (int)StatusList.OK)
+            try
             {
-                this.objreturndbmlMDMDDO = objreturndbmlMDMDDO;
-                SetSearchedDocument();
+                returndbmlMDMDDO objreturndbmlMDMDDO = e.Result;
+                if (objreturndbmlMDMDDO != null && objreturndbmlMDMDDO.objdbmlStatus.StatusId == (int)StatusList.OK)
+                {
+                    this.objreturndbmlMDMDDO = objreturndbmlMDMDDO;
+                    SetSearchedDocument();
+                }
+                else
+                {
+                    isBusy = false;
+                    commonStatic.MessageBoxError(objreturndbmlMDMDDO.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
                 isBusy = false;
-                commonStatic.MessageBoxError(objreturndbmlMDMDDO.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }      
         void MDMDDOGetAllCompleted(object sender, MDMDDOGetAllCompletedEventArgs e)
