@@ -1123,18 +1123,26 @@ namespace MasterModule.ViewModels
         /// </summary>
         private void MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompleted(object sender, MDMContractorSchoolLinkGetByMDMContractorSchoolLinkIdCompletedEventArgs e)
         {
-            returndbmlMDMContractorSchoolLink obj = e.Result;
-
-            if (obj != null && obj.objdbmlStatus.StatusId == 1)
+            try
             {
-                objreturndbmlMDMContractorSchoolLink = obj;
+                returndbmlMDMContractorSchoolLink obj = e.Result;
 
-                SetSearchedDocument();
+                if (obj != null && obj.objdbmlStatus.StatusId == 1)
+                {
+                    objreturndbmlMDMContractorSchoolLink = obj;
+
+                    SetSearchedDocument();
+                }
+                else
+                {
+                    isBusy = false;
+                    commonStatic.MessageBoxError(obj.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
                 isBusy = false;
-                commonStatic.MessageBoxError(obj.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodInfo.GetCurrentMethod().ReflectedType.Name.ToString(), MethodInfo.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
 
