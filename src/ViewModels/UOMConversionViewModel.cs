@@ -380,6 +380,7 @@ namespace MasterModule.ViewModels
                     if (objreturndbmlUOMConversion.objdbmlStatus.StatusId != 1)
                     {
                         commonStatic.MessageBoxError(objreturndbmlUOMConversion.objdbmlStatus.Status);
+                        blnAdd = false; blnEdit = false; blnDelete = false; blnRefresh = false;
                     }
                 }
                 // intUOMId is reset from the selected master row, so the removal at the refresh
