@@ -107,6 +107,7 @@ namespace MasterModule.ViewModels
         private string _ViewTitle = "";
 
         int intGasAgencyId = 0;
+        int intDeleteGasAgencyId = 0;
         #endregion
 
         #region Constructor
@@ -568,7 +569,7 @@ namespace MasterModule.ViewModels
 
                         if (blnDelete)
                         {
-                            var items = objGlobaldbmlGasAgencyList.Where(item1 => item1.GasAgencyId == objdbmlGasAgencyRow.GasAgencyId).ToList();
+                            var items = objGlobaldbmlGasAgencyList.Where(item1 => item1.GasAgencyId == intDeleteGasAgencyId).ToList();
                             foreach (Common.SmartePDSService.dbmlGasAgency item in items)
                             {
                                 objGlobaldbmlGasAgencyList.Remove(item);
@@ -1121,6 +1122,7 @@ namespace MasterModule.ViewModels
                         if (commonStatic.MessageBoxConfirmation("Do you want to Delete") == MessageBoxResult.Yes)
                         {
                             // The service takes both the agency id and its company id.
+                            intDeleteGasAgencyId = objdbmlGasAgencyRow.GasAgencyId;
                             Agent.GasAgencyDelete(objdbmlGasAgencyRow.GasAgencyId, objdbmlGasCompanyRow.GasCompanyId, GasAgencyDeleteCompleted);
                         }
                     }

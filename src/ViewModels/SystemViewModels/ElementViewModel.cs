@@ -29,6 +29,7 @@ namespace MasterModule.ViewModels.SystemViewModels
         BPElementDetailView objBPElementDetailView;
         bool blnAdd = false, blnEdit = false;
         dbmlBPElement objInsertdbmlBPElementRow;
+        int intDeleteBPElementId;
         private ObservableCollection<dbmlBusinessProcess> _objListdbmlBusinessProcess;
         public ObservableCollection<dbmlBusinessProcess> objListdbmlBusinessProcess { get { return _objListdbmlBusinessProcess; } set { _objListdbmlBusinessProcess = value; RaisePropertyChanged("objListdbmlBusinessProcess"); } }
 
@@ -274,9 +275,9 @@ namespace MasterModule.ViewModels.SystemViewModels
                     }
                     if (blnDelete)
                     {
-                        // Uses objdbmlBPElementRow as it is when the reply arrives. Every cached
+                        // Uses the id of the element sent for deletion. Every cached
                         // element with that id is removed, whether there is one or several.
-                        var collection = objGloaldbmlBPElementList.Where(item1 => item1.BPElementId == objdbmlBPElementRow.BPElementId).ToList();
+                        var collection = objGloaldbmlBPElementList.Where(item1 => item1.BPElementId == intDeleteBPElementId).ToList();
                         foreach (var detailData in collection)
                         {
                             objGloaldbmlBPElementList.Remove(detailData);
@@ -499,6 +500,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                         {
                             // Deletion is sent by id alone. The cache is updated only after
                             // BPElementDeleteCompleted reports PassStatus.
+                            intDeleteBPElementId = intBPElementId;
                             Agent.BPElementDelete(intBPElementId, BPElementDeleteCompleted);
                         }
                         else
