@@ -64,7 +64,7 @@ namespace Common.SmartePDSService
         returndbmlFPSHeaderView MISFPSGetbyStrTehsilList(string tehsilList);
 
         [OperationContract]
-        returnAnonymusType MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNo, string fpsNo5, DateTime fromDate, DateTime todate, string value8);
+        returnAnonymusType MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNoList, string fpsNo, DateTime fromDate, DateTime todate, string value8);
 
         [OperationContract]
         returndbmlTehsil MISTehsilGetbyStrDistrictList(string districtList);

@@ -396,12 +396,12 @@ namespace SmartePDSService
         /// where those lists are given) registered between the two dates, one comma-separated line per shop with
         /// the field names and types the screen builds its rows from.
         /// </summary>
-        public returnAnonymusType MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNo, string fpsNo5, DateTime fromDate, DateTime todate, string value8)
+        public returnAnonymusType MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNoList, string fpsNo, DateTime fromDate, DateTime todate, string value8)
         {
             SeedGeography();
             List<int> districtIds = IdList(districtList);
             List<int> tehsilIds = IdList(tehsilList);
-            List<string> fpsNos = (fpsNo ?? string.Empty).Split(',').Select(f => f.Trim()).Where(f => f.Length > 0).ToList();
+            List<string> fpsNos = (fpsNoList ?? string.Empty).Split(',').Select(f => f.Trim()).Where(f => f.Length > 0).ToList();
 
             var shops = from f in FPSHeader.Rows
                         join d in District.Rows on f.DistrictId equals d.DistrictId

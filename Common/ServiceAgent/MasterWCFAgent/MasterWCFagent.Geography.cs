@@ -25,7 +25,7 @@ namespace Common.ServiceAgent.MasterWCFAgent
         void EmployeeGetByDesignationId(int designationId, EventHandler<EmployeeGetByDesignationIdCompletedEventArgs> callback);
         ObservableCollection<HeadOffice> HeadOffice();
         void MISFPSGetbyStrTehsilList(string tehsilList, EventHandler<MISFPSGetbyStrTehsilListCompletedEventArgs> callback);
-        void MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNo, string fpsNo5, DateTime fromDate, DateTime todate, string value8, EventHandler<MISReportGetByParameterCompletedEventArgs> callback);
+        void MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNoList, string fpsNo, DateTime fromDate, DateTime todate, string value8, EventHandler<MISReportGetByParameterCompletedEventArgs> callback);
         void MISTehsilGetbyStrDistrictList(string districtList, EventHandler<MISTehsilGetbyStrDistrictListCompletedEventArgs> callback);
         void OfficeDelete(int officeId, int tehsilId, EventHandler<OfficeDeleteCompletedEventArgs> callback);
         void OfficeEdit(dbmlOffice objdbmlOffice, EventHandler<OfficeEditCompletedEventArgs> callback);
@@ -142,9 +142,9 @@ namespace Common.ServiceAgent.MasterWCFAgent
             ServiceCall.Async(service => service.MISFPSGetbyStrTehsilList(tehsilList), callback);
         }
 
-        public void MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNo, string fpsNo5, DateTime fromDate, DateTime todate, string value8, EventHandler<MISReportGetByParameterCompletedEventArgs> callback)
+        public void MISReportGetByParameter(int businessProcessId, string districtList, string tehsilList, string fpsNoList, string fpsNo, DateTime fromDate, DateTime todate, string value8, EventHandler<MISReportGetByParameterCompletedEventArgs> callback)
         {
-            ServiceCall.Async(service => service.MISReportGetByParameter(businessProcessId, districtList, tehsilList, fpsNo, fpsNo5, fromDate, todate, value8), callback);
+            ServiceCall.Async(service => service.MISReportGetByParameter(businessProcessId, districtList, tehsilList, fpsNoList, fpsNo, fromDate, todate, value8), callback);
         }
 
         public void MISTehsilGetbyStrDistrictList(string districtList, EventHandler<MISTehsilGetbyStrDistrictListCompletedEventArgs> callback)
