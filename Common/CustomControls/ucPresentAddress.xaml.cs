@@ -161,7 +161,7 @@ namespace Common.CustomControls
         {
             try
             {
-                if (e.Result.objdbmlStatus.StatusId == 1)
+                if (e.Result.objdbmlStatus.StatusId == (int)StatusList.OK)
                 {
                     listDistrict = e.Result.objdbmlDistrict;
                 }
@@ -180,7 +180,7 @@ namespace Common.CustomControls
         {
             try
             {
-                if (e.Result.objdbmlStatus.StatusId == 1)
+                if (e.Result.objdbmlStatus.StatusId == (int)StatusList.OK)
                 {
                     listTehsil = e.Result.objdbmlTehsil;
                 }
@@ -199,7 +199,7 @@ namespace Common.CustomControls
         {
             try
             {
-                if (e.Result.objdbmlStatus.StatusId == 1)
+                if (e.Result.objdbmlStatus.StatusId == (int)StatusList.OK)
                 {
                     listVillageTown = e.Result.objdbmlVillageTown;
                 }

@@ -508,7 +508,7 @@ namespace SmartePDSService
             {
                 return Fail("The backup could not be written: " + ex.Message);
             }
-            return new dbmlStatus { StatusId = 1, Status = "Backup of " + dbName + " written to " + strFile + "." };
+            return new dbmlStatus { StatusId = (int)Common.StatusList.OK, Status = "Backup of " + dbName + " written to " + strFile + "." };
         }
 
         /// <summary>Every table of the service (each Table or List field), one column per plain property of its rows.</summary>

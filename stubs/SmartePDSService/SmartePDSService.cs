@@ -20,7 +20,7 @@ namespace SmartePDSService
 
         private static dbmlStatus Ok()
         {
-            return new dbmlStatus { StatusId = 1, Status = "Success" };
+            return new dbmlStatus { StatusId = (int)Common.StatusList.OK, Status = "Success" };
         }
 
         private static dbmlStatus Fail(string message)
