@@ -28,6 +28,7 @@ namespace MasterModule.ViewModels.SystemViewModels
         private bool blnAdd = false;
         private bool blnEdit = false;
         private returndbmlBPAddTypePropertyLinkView objdreturndbmlBPAddTypePropertyLinkViewLocal;
+        private int intDeleteBPId, intDeleteAddTypePropertyId;
         #region Constructor
         public BPAddTypePropertyLinkViewModel(IDataService dataService, IEventAggregator eventAggregator, IRegionManager regionManager)
         {
@@ -323,6 +324,8 @@ namespace MasterModule.ViewModels.SystemViewModels
                     {
                         // The delete is keyed by the process id together with the property id of
                         // the focused link row.
+                        intDeleteBPId = objdbmlBussineProcessRow.BusinessProcessId;
+                        intDeleteAddTypePropertyId = objdbmlBPAddTypePropertyLinkViewRow.AddTypePropertyId;
                         Agent.BPAddTypePropertyLinkDelete(objdbmlBussineProcessRow.BusinessProcessId, objdbmlBPAddTypePropertyLinkViewRow.AddTypePropertyId, BPAddTypePropertyLinkDeleteCompleted);
                     }
                 }
@@ -524,9 +527,8 @@ namespace MasterModule.ViewModels.SystemViewModels
                     if (objdbmlBussineProcessRow != null)
                     {
                         // The ToList snapshot lets matching entries be removed from the cache
-                        // while iterating. The id comes from the link row focused when the reply
-                        // arrives.
-                        var item1 = objGlobaldbmlBPAddTypePropertyLinkViewList.Where(t => t.AddTypePropertyId == objdbmlBPAddTypePropertyLinkViewRow.AddTypePropertyId && t.BPId == objdbmlBussineProcessRow.BusinessProcessId).ToList();
+                        // while iterating. The ids are those of the link sent for deletion.
+                        var item1 = objGlobaldbmlBPAddTypePropertyLinkViewList.Where(t => t.AddTypePropertyId == intDeleteAddTypePropertyId && t.BPId == intDeleteBPId).ToList();
                         foreach (var item in item1)
                         {
                             objGlobaldbmlBPAddTypePropertyLinkViewList.Remove(item);
