@@ -88,7 +88,7 @@ namespace Common.SmartePDSService
         returndbmlUser UserEdit(dbmlUser objdbmlUser);
 
         [OperationContract]
-        returndbmlUser UserEditPassword(int userId, string password, int updateId);
+        returndbmlUser UserEditPassword(int userId, string oldPassword, string password, int updateId);
 
         [OperationContract]
         returndbmlUser UserGetAll();

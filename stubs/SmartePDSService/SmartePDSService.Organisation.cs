@@ -172,9 +172,10 @@ namespace SmartePDSService
 
         /// <summary>
         /// The signed-in user changes his own password: the change is refused for another user than the one
-        /// asking, for an unknown user, and for a password that is empty or the same as the old one.
+        /// asking, for an unknown user, for a current password that does not match, and for a password that
+        /// is empty or the same as the old one.
         /// </summary>
-        public returndbmlUser UserEditPassword(int userId, string password, int updateId)
+        public returndbmlUser UserEditPassword(int userId, string oldPassword, string password, int updateId)
         {
             dbmlUser objdbmlUserRow = User.Find(userId);
             if (objdbmlUserRow == null)
@@ -184,6 +185,10 @@ namespace SmartePDSService
             if (updateId != userId)
             {
                 return new returndbmlUser { objdbmlStatus = Fail("Only the user himself can change his password.") };
+            }
+            if (oldPassword != objdbmlUserRow.Password)
+            {
+                return new returndbmlUser { objdbmlStatus = Fail("The old password is not correct.") };
             }
             if (string.IsNullOrEmpty(password))
             {

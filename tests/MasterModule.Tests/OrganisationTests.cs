@@ -134,19 +134,20 @@ namespace MasterModule.Tests
         public void PasswordChangedByTheUserHimself()
         {
             dbmlUser user = InsertUser("ravi.password", null);
-            returndbmlUser changed = ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "New@4567", user.UserId, cb)).Result;
+            returndbmlUser changed = ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "Pass@123", "New@4567", user.UserId, cb)).Result;
             Assert.Equal(1, changed.objdbmlStatus.StatusId);
             Assert.Equal("New@4567", ServiceFixture.Call<UserGetAllCompletedEventArgs>(cb => Agent.UserGetAll(cb)).Result.objdbmlUser.Single(u => u.UserId == user.UserId).Password);
         }
 
-        /// <summary>Another user's password, an unknown user and an unchanged password are refused.</summary>
+        /// <summary>Another user's password, an unknown user, a wrong old password and an unchanged password are refused.</summary>
         [Fact]
         public void PasswordChangeRefused()
         {
             dbmlUser user = InsertUser("ravi.refused", null);
-            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "New@4567", 1, cb)).Result.objdbmlStatus.StatusId);
-            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(9999, "New@4567", 9999, cb)).Result.objdbmlStatus.StatusId);
-            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "Pass@123", user.UserId, cb)).Result.objdbmlStatus.StatusId);
+            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "Pass@123", "New@4567", 1, cb)).Result.objdbmlStatus.StatusId);
+            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(9999, "Pass@123", "New@4567", 9999, cb)).Result.objdbmlStatus.StatusId);
+            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "Wrong@999", "New@4567", user.UserId, cb)).Result.objdbmlStatus.StatusId);
+            Assert.NotEqual(1, ServiceFixture.Call<UserEditPasswordCompletedEventArgs>(cb => Agent.UserEditPassword(user.UserId, "Pass@123", "Pass@123", user.UserId, cb)).Result.objdbmlStatus.StatusId);
         }
 
         [Fact]

@@ -33,7 +33,7 @@ namespace Common.ServiceAgent.MasterWCFAgent
         void SqlQueryGetQueryOption(EventHandler<SqlQueryGetQueryOptionCompletedEventArgs> callback);
         void SqlQueryInsert(dbmlSqlQuery objdbmlSqlQuery, EventHandler<SqlQueryInsertCompletedEventArgs> callback);
         void UserEdit(dbmlUser objdbmlUser, EventHandler<UserEditCompletedEventArgs> callback);
-        void UserEditPassword(int userId, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback);
+        void UserEditPassword(int userId, string oldPassword, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback);
         void UserGetAll(EventHandler<UserGetAllCompletedEventArgs> callback);
         void UserGetByUserGroupIdOfficeId(int userGroupId, int officeId, EventHandler<UserGetByUserGroupIdOfficeIdCompletedEventArgs> callback);
         void UserGroupDelete(int userGroupId, EventHandler<UserGroupDeleteCompletedEventArgs> callback);
@@ -186,9 +186,9 @@ namespace Common.ServiceAgent.MasterWCFAgent
             ServiceCall.Async(service => service.UserEdit(objdbmlUser), callback);
         }
 
-        public void UserEditPassword(int userId, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback)
+        public void UserEditPassword(int userId, string oldPassword, string password, int updateId, EventHandler<UserEditPasswordCompletedEventArgs> callback)
         {
-            ServiceCall.Async(service => service.UserEditPassword(userId, password, updateId), callback);
+            ServiceCall.Async(service => service.UserEditPassword(userId, oldPassword, password, updateId), callback);
         }
 
         public void UserGetAll(EventHandler<UserGetAllCompletedEventArgs> callback)

@@ -235,7 +235,7 @@ namespace MasterModule.ViewModels.SystemViewModels
                 {
                     objdbmlUserRow = new dbmlUser();
                     objdbmlUserRow.Password = strConfirmPassword;
-                    Agent.UserEditPassword(SecurityInfoClient.UserId, objdbmlUserRow.Password, SecurityInfoClient.UserId, UserEditPasswordCompleted);
+                    Agent.UserEditPassword(SecurityInfoClient.UserId, strOldPassword, objdbmlUserRow.Password, SecurityInfoClient.UserId, UserEditPasswordCompleted);
                 }
             }
             catch (Exception ex)
