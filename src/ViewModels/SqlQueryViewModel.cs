@@ -362,7 +362,7 @@ namespace MasterModule.ViewModels
             {
                 if (!string.IsNullOrEmpty(objdbmlSqlQueryrow.SQLQuery))
                 {
-                    if (objdbmlSqlQueryrow.SQLQuery.ToString().ToUpper().Contains("SELECT"))
+                    if (objdbmlSqlQueryrow.SQLQuery.ToString().Trim().ToUpper().StartsWith("SELECT"))
                     {
                         if (Common.commonStatic.MessageBoxConfirmation("Do you want to Execute Query?") == MessageBoxResult.Yes)
                         {
