@@ -624,16 +624,30 @@ namespace MasterModule.ViewModels
         }
         private void PropertiesGetByPropertyTypeIdCompleted(object sender, Common.SmartePDSService.PropertiesGetByPropertyTypeIdCompletedEventArgs e)
         {
-            // Unlike the other callbacks, this one does not check the status, so a failed result
-            // is taken as it comes.
-            listAllocationType = e.Result.objdbmlProperties;
+            try
+            {
+                // Unlike the other callbacks, this one does not check the status, so a failed result
+                // is taken as it comes.
+                listAllocationType = e.Result.objdbmlProperties;
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
+            }
         }
         private void UOMGetAllCompleted(object sender, Common.SmartePDSService.UOMGetAllCompletedEventArgs e)
         {
-            // A failed unit load is ignored without a message, which leaves listUOM unchanged.
-            if (e.Result.objdbmlStatus.StatusId == 1)
+            try
             {
-                listUOM = e.Result.objdbmlUOM;
+                // A refused unit load is ignored without a message, which leaves listUOM unchanged.
+                if (e.Result.objdbmlStatus.StatusId == 1)
+                {
+                    listUOM = e.Result.objdbmlUOM;
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         #endregion

@@ -505,16 +505,23 @@ namespace MasterModule.ViewModels.SystemViewModels
         }
         private void PropertiesGetByPropertyTypeIdCompleted(object sender, Common.SmartePDSService.PropertiesGetByPropertyTypeIdCompletedEventArgs e)
         {
-            returndbmlProperties objreturndbmlProperties = e.Result;
-            // On success the property pick list is replaced wholesale. On failure the previous
-            // list stays.
-            if (objreturndbmlProperties.objdbmlStatus.StatusId == 1)
+            try
             {
-                objdbmlPropertyList = objreturndbmlProperties.objdbmlProperties;
+                returndbmlProperties objreturndbmlProperties = e.Result;
+                // On success the property pick list is replaced wholesale. On failure the previous
+                // list stays.
+                if (objreturndbmlProperties.objdbmlStatus.StatusId == 1)
+                {
+                    objdbmlPropertyList = objreturndbmlProperties.objdbmlProperties;
+                }
+                else
+                {
+                    commonStatic.MessageBoxError(objreturndbmlProperties.objdbmlStatus.Status);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                commonStatic.MessageBoxError(objreturndbmlProperties.objdbmlStatus.Status);
+                ExceptionHandleClass.MessageBoxExceptionHandle(Assembly.GetExecutingAssembly().GetName().Name, MethodBase.GetCurrentMethod().ReflectedType.Name.ToString(), MethodBase.GetCurrentMethod().Name, ex.Message.ToString());
             }
         }
         private void BPAddTypePropertyLinkDeleteCompleted(object sender, Common.SmartePDSService.BPAddTypePropertyLinkDeleteCompletedEventArgs e)
