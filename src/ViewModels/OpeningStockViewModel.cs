@@ -626,7 +626,7 @@ namespace MasterModule.ViewModels
         {
             try
             {
-                // Unlike the other callbacks, this one does not check the status, so a failed result
+                // Unlike the other callbacks, this one does not check the status, so a refused result
                 // is taken as it comes.
                 listAllocationType = e.Result.objdbmlProperties;
             }
